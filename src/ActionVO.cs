@@ -1,0 +1,6 @@
+using System;
+[Serializable]
+public class ActionVO
+{
+    public int actionNo;//组动作编号
+}

@@ -1,0 +1,6 @@
+public class LoginController : Controller
+{
+    public LoginController()
+    {
+    }
+}
