@@ -1,0 +1,34 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+    // Plays the host's part for a test: a fresh scene, a data folder of its own, a fixed frame time.
+    public static class TestEngine
+    {
+        public static readonly string RepoRoot = FindRoot();
+
+        static string FindRoot()
+        {
+            for (string d = AppContext.BaseDirectory; d != null; d = Path.GetDirectoryName(d))
+                if (File.Exists(Path.Combine(d, "Game.sln"))) return d;
+            throw new InvalidOperationException("Game.sln not found above " + AppContext.BaseDirectory);
+        }
+
+        public static void Reset()
+        {
+            EngineHost.Reset();
+            EngineHost.DataFolder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+            EngineHost.ResourcesFolder = Path.Combine(RepoRoot, "Resources");
+            EngineHost.StreamingAssetsFolder = null;
+            EngineHost.FrameTime = 1f / 60f;
+        }
+
+        public static void Frames(int n) => EngineHost.Run(n);
+        public static void Seconds(float s) => EngineHost.RunFor(s);
+    }
+}
