@@ -21,7 +21,7 @@ public class GameContext
     {
         get
         {
-            if(projectLoad== EnumProjectUrl.EnumProjectUrl_Local){                
+            if(projectLoad== EnumProjectUrl.Local){                
                 return "D:\\XianYuFanShen_UI\\AssetBundle2\\DoAndroid\\";
             }
             else

@@ -25,13 +25,15 @@ public class GameMain : MonoBehaviour
         instance = this;
         Loom.Initialize();
         gameObject.AddComponent<CoroutineController>();
-        gameObject.AddComponent<HttpManager>();
+        gameObject.AddComponent<HttpEasePost>();
         gameObject.AddComponent<SocketEventHandle>();
         gameObject.AddComponent<HttpEventHandle>();
         gameObject.AddComponent<TimeClock>();
         gameObject.AddComponent<ObjectPool>();
         gameObject.AddComponent<SoundManager>();
         gameObject.AddComponent<goldManager>();
+        gameObject.AddComponent<ZhenDong>();
+        gameObject.AddComponent<HippoManager>();
         // 如果Unity方式启动游戏,可以使用服务器自己的运营方式进行配置
         OpenDevelop = OpenServer == EnumProjectUrl.Local;
         GameContext.SetEnumProjectUrl(OpenServer);

@@ -186,7 +186,7 @@ public class LuaController : Controller
             _body = JsonConvert.DeserializeObject<Dictionary<string, string>>(json);
         }
 
-        SingletonMono<HttpManager>.Instance.POSTRequest(url, _body, _token);
+        SingletonMono<HttpEasePost>.Instance.POSTRequest(url, _body, _token);
     }
     #region
     /// <summary>

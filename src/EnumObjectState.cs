@@ -1,0 +1,12 @@
+/// <summary>
+/// 界面状态
+/// </summary>
+public enum EnumObjectState
+{
+    None,
+    Initial,
+    Loading,
+    Ready,
+    Disable,
+    Closing,
+}

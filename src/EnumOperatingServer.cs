@@ -1,0 +1,7 @@
+/// <summary>
+/// 运营服务器
+/// </summary>
+public enum EnumOperatingServer
+{
+    ZenvaLor,
+}

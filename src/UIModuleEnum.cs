@@ -1,0 +1,7 @@
+/// <summary>
+/// 界面模块名
+/// </summary>
+public enum UIModuleEnum
+{
+    UIPopWindow,
+}
