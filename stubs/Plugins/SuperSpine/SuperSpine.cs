@@ -1,0 +1,6 @@
+// Stand-in for the SuperSpine namespace, which MapGeneration imports.
+namespace SuperSpine
+{
+    // src only imports this namespace.
+    internal static class NamespaceMarker { }
+}

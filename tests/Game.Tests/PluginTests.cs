@@ -1,0 +1,77 @@
+using System.Collections.Generic;
+using DG.Tweening;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class PluginTests
+    {
+        [Fact]
+        public void DOMoveReachesItsEndAfterItsDurationThenCallsOnComplete()
+        {
+            TestEngine.Reset();
+            Transform t = new GameObject("mover").transform;
+            bool done = false;
+            t.DOMove(new Vector3(4f, 2f, 0f), 0.5f).SetEase(Ease.Linear).OnComplete(() => done = true);
+            TestEngine.Seconds(0.25f);
+            Assert.False(done);
+            Assert.InRange(t.position.x, 1.6f, 2.4f);
+            TestEngine.Seconds(0.3f);
+            Assert.True(done);
+            Assert.Equal(new Vector3(4f, 2f, 0f), t.position);
+        }
+
+        [Fact]
+        public void YoyoComesBackAndKilledOrDestroyedTweensStopQuietly()
+        {
+            TestEngine.Reset();
+            var errors = new List<string>();
+            Application.LogCallback log = (msg, stack, type) => { if (type != LogType.Log) errors.Add(msg); };
+            Application.logMessageReceived += log;
+            Transform yoyo = new GameObject("yoyo").transform;
+            bool done = false;
+            yoyo.DOLocalMoveY(1f, 0.5f).SetLoops(2, LoopType.Yoyo).SetEase(Ease.InOutQuad).OnComplete(() => done = true);
+            Transform killed = new GameObject("killed").transform;
+            Tween kill = killed.DOLocalMoveX(5f, 1f).OnComplete(() => Assert.Fail("killed"));
+            GameObject gone = new GameObject("gone");
+            gone.transform.DOScale(Vector3.zero, 1f).OnComplete(() => Assert.Fail("destroyed"));
+            TestEngine.Seconds(0.5f);
+            Assert.InRange(yoyo.localPosition.y, 0.95f, 1f);
+            kill.Kill();
+            float x = killed.localPosition.x;
+            Object.Destroy(gone);
+            TestEngine.Seconds(0.6f);
+            Application.logMessageReceived -= log;
+            Assert.True(done);
+            Assert.Equal(0f, yoyo.localPosition.y);
+            Assert.Equal(x, killed.localPosition.x);
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void SequenceRunsAppendThenAppendCallback()
+        {
+            TestEngine.Reset();
+            Transform t = new GameObject("seq").transform;
+            var seen = new List<float>();
+            DOTween.Sequence().Append(t.DOLocalMoveX(3f, 0.3f)).AppendCallback(() => seen.Add(t.localPosition.x));
+            TestEngine.Seconds(0.25f);
+            Assert.Empty(seen);
+            TestEngine.Seconds(0.1f);
+            Assert.Equal(new[] { 3f }, seen);
+        }
+
+        [Fact]
+        public void MiniJsonAndFastJsonGivePlainValuesAndRoundTrip()
+        {
+            const string json = "{\"a\":[1,2.5,\"s\",true,null],\"b\":{\"c\":\"3\"}}";
+            var d = (Dictionary<string, object>)MoPubInternal.ThirdParty.MiniJSON.Json.Deserialize(json);
+            Assert.Equal(new List<object> { 1L, 2.5, "s", true, null }, d["a"]);
+            Assert.Equal("3", ((Dictionary<string, object>)d["b"])["c"]);
+            Assert.Equal(json, MoPubInternal.ThirdParty.MiniJSON.Json.Serialize(d));
+            Assert.Null(MoPubInternal.ThirdParty.MiniJSON.Json.Deserialize("not json"));
+            Assert.IsType<List<object>>(fastJSON.JSON.Parse("[{\"type\":2}]"));
+        }
+    }
+}
