@@ -1,6 +1,9 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -15,6 +18,18 @@ namespace Game.Tests
             public Transform button;
             public List<string> calls = new List<string>();
             void Awake() { calls.Add("Awake"); }
+        }
+
+        class WwwProbe : MonoBehaviour
+        {
+            public string text, error;
+            public bool done;
+            public IEnumerator Get(string url)
+            {
+                WWW www = new WWW(url);
+                yield return www;
+                (text, error, done) = (www.text, www.error, true);
+            }
         }
 
         const string View = """
@@ -66,6 +81,37 @@ namespace Game.Tests
             Assert.True(back.LoadImage(png));
             Assert.Equal((3, 2), (back.width, back.height));
             Assert.Equal(Color.red, back.GetPixel(2, 1));
+        }
+    
+        [Fact]
+        public void AssetBundleZipServesTextAndPrefabByName()
+        {
+            TestEngine.Reset();
+            MemoryStream ms = new MemoryStream();
+            using (ZipArchive zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
+                foreach ((string name, string body) in new[] { ("assets/config/Data.txt", "a|b"), ("assets/views/View.prefab", View) })
+                    using (StreamWriter w = new StreamWriter(zip.CreateEntry(name).Open())) w.Write(body);
+            AssetBundle bundle = AssetBundle.LoadFromMemory(ms.ToArray());
+            Assert.Equal("a|b", bundle.LoadAsset<TextAsset>("data").text);
+            Assert.Same(bundle.mainAsset, bundle.LoadAsset("assets/config/data.txt"));
+            GameObject view = UnityEngine.Object.Instantiate(bundle.LoadAsset<GameObject>("View"));
+            Assert.NotNull(view.transform.Find("Panel/Button"));
+            Assert.Null(bundle.LoadAsset<GameObject>("data"));
+        }
+
+        [Fact]
+        public void WwwOnAFileFinishesInACoroutineWithBytesOrAnError()
+        {
+            TestEngine.Reset();
+            string dir = Folder(("files.txt", Utf8("\uFEFFa|1")));
+            WwwProbe found = new GameObject("found").AddComponent<WwwProbe>();
+            WwwProbe missing = new GameObject("missing").AddComponent<WwwProbe>();
+            found.StartCoroutine(found.Get("file://" + Path.Combine(dir, "files.txt")));
+            missing.StartCoroutine(missing.Get(Path.Combine(dir, "none.txt")));
+            for (int i = 0; i < 1000 && !(found.done && missing.done); i++) { TestEngine.Frames(1); Thread.Sleep(1); }
+            Assert.Equal(("a|1", null), (found.text, found.error));
+            Assert.Equal("", missing.text);
+            Assert.Contains("none.txt", missing.error);
         }
     }
 }
