@@ -53,6 +53,7 @@ namespace UnityEngine
             Time.timeScale = 1f;
             s_FixedAccumulator = 0f;
             s_LastClock = s_Clock.Elapsed.TotalSeconds;
+            InputHost.Reset();
         }
 
         /// <summary>Runs one frame of the player loop.</summary>
