@@ -63,6 +63,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void SpineSetAnimationNamesTheStateAndCompletesOnTheNextUpdate()
+        {
+            TestEngine.Reset();
+            var state = new GameObject("boss").AddComponent<Spine.Unity.SkeletonAnimation>().state;
+            var events = new List<string>();
+            state.Start += e => events.Add("Start " + e);
+            state.Complete += e => events.Add("Complete " + e);
+            state.End += e => events.Add("End " + e);
+            state.SetAnimation(0, "daiji", true);
+            state.SetAnimation(0, "gongji", false);
+            Assert.Equal("gongji", state.ToString());
+            Assert.Equal(new[] { "Start daiji", "End daiji", "Start gongji" }, events);
+            TestEngine.Frames(1);
+            Assert.Equal(new[] { "Complete gongji", "End gongji" }, events.GetRange(3, 2));
+            Assert.Equal("<none>", state.ToString());
+        }
+
+        [Fact]
         public void MiniJsonAndFastJsonGivePlainValuesAndRoundTrip()
         {
             const string json = "{\"a\":[1,2.5,\"s\",true,null],\"b\":{\"c\":\"3\"}}";
