@@ -1,4 +1,4 @@
-// Stand-in for DOTween's shortcut extensions (DG.Tweening) on Transform, Camera, Rigidbody2D, SpriteRenderer, Graphic and CanvasGroup.
+// Stand-in for DOTween's shortcut extensions (DG.Tweening) on Transform.
 using UnityEngine;
 
 namespace DG.Tweening
