@@ -1,0 +1,6 @@
+/// <summary>
+/// 道具(标记)
+/// </summary>
+public interface IProp
+{
+}

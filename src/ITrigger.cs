@@ -1,0 +1,7 @@
+/// <summary>
+/// 触发器
+/// </summary>
+public interface ITrigger
+{
+    void DoTrigger();
+}
