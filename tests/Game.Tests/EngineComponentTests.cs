@@ -36,5 +36,23 @@ namespace Game.Tests
             Assert.Null(Camera.main);
             Assert.Single(Camera.allCameras);
         }
+
+        [Fact]
+        public void AudioSourceStopsPlayingOnceItsBlankClipHasPassed()
+        {
+            TestEngine.Reset();
+            AudioSource source = new GameObject("sound").AddComponent<AudioSource>();
+            source.clip = new AudioClip { name = "blank" };
+            source.Play();
+            Assert.True(source.isPlaying);
+            TestEngine.Frames(1);
+            Assert.False(source.isPlaying);
+            source.loop = true;
+            source.Play();
+            TestEngine.Frames(3);
+            Assert.True(source.isPlaying);
+            source.Stop();
+            Assert.False(source.isPlaying);
+        }
     }
 }
