@@ -29,7 +29,7 @@ public class Clocker
     /// <param name="isLoop">是否循环</param>
     /// <param name="loopCallback">循环回调</param>
     /// <param name="totalLoopCount">循环次数</param>
-    public Clocker(string keyword, float second, UnityAction endCallback, bool isLoop, UnityAction<ulong> loopCallback, ulong totalLoopCount)
+    public Clocker(string keyword, float second, UnityAction endCallback, bool isLoop = false, UnityAction<ulong> loopCallback = null, ulong totalLoopCount = 0)
     {
         _IsLoop = isLoop;
         _TotalLoopCount = totalLoopCount;

@@ -21,6 +21,9 @@ public class GameContext
     {
         get
         {
+            string url = System.Environment.GetEnvironmentVariable("GAME_ASSET_URL");
+            if (!string.IsNullOrEmpty(url))
+                return url;
             if(projectLoad== EnumProjectUrl.Local){                
                 return "D:\\XianYuFanShen_UI\\AssetBundle2\\DoAndroid\\";
             }

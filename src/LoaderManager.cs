@@ -64,7 +64,7 @@ public class LoaderManager
         return resourceInfo;
     }
 
-    public void loadInfo(ResourceInfo info, Action<ResourceInfo> complete, Action<ResourceInfo> error, int loadLevel)
+    public void loadInfo(ResourceInfo info, Action<ResourceInfo> complete, Action<ResourceInfo> error = null, int loadLevel = 1)
     {
         if (info.isLoaded)
         {
@@ -186,6 +186,8 @@ public class LoaderManager
             BytesInfo ByteInfo = info as BytesInfo;
             ByteInfo.bytes = loader.www.bytes;
         }
+        info.isLoaded = true;
+        info.isLoading = false;
         _currentCount--; 
         loader.OnLoadCompleteHandler -= onCompleteHandler;
         loader.OnIOErrorHandlerr -= onIOErrorHandler;
@@ -217,6 +219,7 @@ public class LoaderManager
 
         if (loader._resourceInfo != null)
         {
+            loader._resourceInfo.isLoading = false;
             _errorCaller.call(loader._resourceInfo.id, loader._resourceInfo);
             _completeCaller.removeAllCall(loader._resourceInfo.id);
             _errorCaller.removeAllCall(loader._resourceInfo.id);

@@ -44,8 +44,8 @@ public class MyFingerTrim : MonoBehaviour, IPointerDownHandler, IPointerUpHandle
         ClockText = GameObject.Find("ClockText").GetComponent<Text>();
         ImgAmount = gameObject.GetComponent<Image>().fillAmount;
         ClockText.text = "60";
-        TimeClockAdd clock = SingletonMono<TimeClock>.Instance.New("TouchClick", 1f, null, true, UpdateTouchValue, 61);
-        TimeClockAdd clock1 = SingletonMono<TimeClock>.Instance.New("TouchClick1", 1f, null, true, FingerValue, 0);
+        SingletonMono<TimeClock>.Instance.New("TouchClick", 1f, null, true, UpdateTouchValue, 61);
+        SingletonMono<TimeClock>.Instance.New("TouchClick1", 1f, null, true, FingerValue, 0);
         hasStart = hasEnd = hasEnter = false;
         ImgAmount = 0;
         number = 1;

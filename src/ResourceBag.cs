@@ -145,6 +145,7 @@ public class ResourceBag
     void onLoaderErrorHandler(ResourceInfo configInfo)
     {
         mErrorAssets.Add(configInfo);
+        DetectComplete();
     }
 
     public ResourceInfo getErrorResourceInfo(string resId)

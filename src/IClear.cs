@@ -1,0 +1,4 @@
+public interface IClear
+{
+    bool Clear();
+}

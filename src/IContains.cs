@@ -1,0 +1,4 @@
+public interface IContains
+{
+    bool Contains(string name);
+}

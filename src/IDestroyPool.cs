@@ -1,0 +1,4 @@
+public interface IDestroyPool
+{
+    bool DestroyPool(string key = null);
+}

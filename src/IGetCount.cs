@@ -1,0 +1,4 @@
+public interface IGetCount
+{
+    int GetCount();
+}
