@@ -1,4 +1,4 @@
-// Stand-in for DOTween's shortcut extensions (DG.Tweening) on components: Camera, Rigidbody2D, CanvasGroup.
+// Stand-in for DOTween's shortcut extensions (DG.Tweening) on components: Camera, Rigidbody2D, CanvasGroup, SpriteRenderer.
 using UnityEngine;
 
 namespace DG.Tweening
@@ -13,5 +13,11 @@ namespace DG.Tweening
 
         public static Tweener DOFade(this CanvasGroup target, float endValue, float duration) =>
             To(target, () => target.alpha, v => target.alpha = v, endValue, duration);
+
+        public static Tweener DOFade(this SpriteRenderer target, float endValue, float duration) =>
+            To(target, () => target.color.a, v => { Color c = target.color; c.a = v; target.color = c; }, endValue, duration);
+
+        public static Tweener DOColor(this SpriteRenderer target, Color endValue, float duration) =>
+            new ValueTweener<Color>(target, () => target.color, v => target.color = v, endValue, duration, Color.LerpUnclamped);
     }
 }

@@ -14,7 +14,7 @@ namespace DG.Tweening
     public abstract class Tween
     {
         public TweenCallback onComplete;
-        public TweenCallback onUpdate;
+        internal TweenCallback onUpdate;
 
         internal object target;
         internal float duration;
