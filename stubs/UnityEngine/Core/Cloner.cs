@@ -137,7 +137,7 @@ namespace UnityEngine
                 object copy = RuntimeHelpers.GetUninitializedObject(t);
                 for (Type bt = t; bt != null && bt != typeof(object); bt = bt.BaseType)
                     foreach (FieldInfo f in bt.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        f.SetValue(copy, CopyValue(f.GetValue(v), map, engine));
+                        if (!f.IsNotSerialized) f.SetValue(copy, CopyValue(f.GetValue(v), map, engine));
                 return copy;
             }
             return v;
