@@ -55,5 +55,34 @@ namespace Game.Tests
             group.SetAllTogglesOff();
             Assert.False(group.AnyTogglesOn());
         }
+
+        [Fact]
+        public void ScrollRectDragMovesContentAndReportsPosition()
+        {
+            TestEngine.Reset();
+            ScrollRect scroll = new GameObject("View", typeof(RectTransform)).AddComponent<ScrollRect>();
+            RectTransform content = new GameObject("Content", typeof(RectTransform)).GetComponent<RectTransform>();
+            content.SetParent(scroll.transform, false);
+            content.sizeDelta = new Vector2(100f, 300f);
+            scroll.content = content;
+            scroll.horizontal = false;
+            List<Vector2> reported = new List<Vector2>();
+            scroll.onValueChanged.AddListener(reported.Add);
+            Assert.Equal(0.5f, scroll.verticalNormalizedPosition, 3);
+            PointerEventData drag = new PointerEventData(null) { position = Vector2.zero };
+            ExecuteEvents.Execute(scroll.gameObject, drag, ExecuteEvents.beginDragHandler);
+            drag.position = new Vector2(30f, 100f);
+            ExecuteEvents.Execute(scroll.gameObject, drag, ExecuteEvents.dragHandler);
+            ExecuteEvents.Execute(scroll.gameObject, drag, ExecuteEvents.endDragHandler);
+            Assert.Equal(new Vector2(0f, 100f), content.anchoredPosition);
+            TestEngine.Frames(1);
+            Assert.Equal(0f, reported[reported.Count - 1].y, 3);
+            // Past the end, an elastic view springs back to its edge.
+            scroll.verticalNormalizedPosition = 1f;
+            Assert.Equal(-100f, content.anchoredPosition.y, 3);
+            content.anchoredPosition = new Vector2(0f, -200f);
+            TestEngine.Seconds(1f);
+            Assert.Equal(-100f, content.anchoredPosition.y, 1);
+        }
     }
 }

@@ -14,7 +14,7 @@ namespace UnityEngine.UI
 
         protected Graphic() { }
 
-        public static Material defaultGraphicMaterial => s_DefaultUI ??= new Material { name = "Default UI Material" };
+        public static Material defaultGraphicMaterial => s_DefaultUI ??= new Material(Shader.Find("UI/Default")) { name = "Default UI Material" };
 
         public virtual Color color
         {
