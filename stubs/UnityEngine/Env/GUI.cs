@@ -1,8 +1,6 @@
 // Stand-ins for UnityEngine's immediate-mode GUI (GUI, GUILayout, GUIStyle): nothing is drawn and no button is ever clicked.
 namespace UnityEngine
 {
-    public enum TextAnchor { UpperLeft = 0, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-
     public class GUIStyleState
     {
         public Texture2D background { get; set; }
