@@ -21,9 +21,8 @@ namespace UnityEngine
         public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
-        // The screen's size (Screen, when the stand-in has it; else a portrait phone's 1080x1920).
-        public int pixelWidth => (int)(ScreenSize("width", 1080) * rect.width);
-        public int pixelHeight => (int)(ScreenSize("height", 1920) * rect.height);
+        public int pixelWidth => (int)(Screen.width * rect.width);
+        public int pixelHeight => (int)(Screen.height * rect.height);
         public Rect pixelRect => new Rect(0f, 0f, pixelWidth, pixelHeight);
         public float aspect
         {
@@ -31,13 +30,6 @@ namespace UnityEngine
             set { m_Aspect = value; }
         }
         public void ResetAspect() => m_Aspect = -1f;
-
-        static int ScreenSize(string property, int fallback)
-        {
-            System.Reflection.PropertyInfo p = typeof(Camera).Assembly.GetType("UnityEngine.Screen")?.GetProperty(property);
-            object v = p?.GetValue(null);
-            return v is int i && i > 0 ? i : fallback;
-        }
 
         public static Camera main
         {
@@ -70,5 +62,11 @@ namespace UnityEngine
         public Vector3 ViewportToScreenPoint(Vector3 p) => new Vector3(p.x * pixelWidth, p.y * pixelHeight, p.z);
         public Vector3 ScreenToWorldPoint(Vector3 p) => ViewportToWorldPoint(ScreenToViewportPoint(p));
         public Vector3 WorldToScreenPoint(Vector3 p) => ViewportToScreenPoint(WorldToViewportPoint(p));
+        // From the near plane through the screen point (straight ahead for an orthographic camera).
+        public Ray ScreenPointToRay(Vector3 p)
+        {
+            Vector3 near = ScreenToWorldPoint(new Vector3(p.x, p.y, nearClipPlane));
+            return new Ray(near, orthographic ? transform.forward : near - transform.position);
+        }
     }
 }

@@ -1,6 +1,26 @@
-// Stand-in for UnityEngine's 3D physics components (Rigidbody, Collider, CapsuleCollider, CharacterController): they hold their values.
+// Stand-in for UnityEngine's 3D physics (Physics, RaycastHit, Rigidbody, Collider, CapsuleCollider, CharacterController):
+// components hold their values; with no physics engine, a raycast hits nothing.
 namespace UnityEngine
 {
+    public struct RaycastHit
+    {
+        public Collider collider { get; set; }
+        public Vector3 point { get; set; }
+        public Vector3 normal { get; set; }
+        public float distance { get; set; }
+        public Transform transform => collider != null ? collider.transform : null;
+    }
+
+    public static class Physics
+    {
+        public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = -5)
+        {
+            hitInfo = default(RaycastHit);
+            return false;
+        }
+    }
+
     public class Rigidbody : Component
     {
         public Vector3 velocity { get; set; }
