@@ -36,6 +36,7 @@ public class SkinScrollView : SingletonMono<SkinScrollView>, IBeginDragHandler, 
         contentParents = new Dictionary<int, Transform>();
         toggles = new List<ToggleData>();
         scrollRect = GetComponent<ScrollRect>();
+        if (FishSkipLuckyDraw.Instance == null) gameObject.AddComponent<FishSkipLuckyDraw>();
 
         content = DisplayUtil.GetChild(gameObject, "Content", true).transform;
 

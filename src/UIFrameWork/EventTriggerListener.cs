@@ -1,3 +1,4 @@
+global using EventTriggerListener = UIFrameWork.EventTriggerListener;
 using System;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -407,6 +408,17 @@ namespace UIFrameWork
                 eventTriggerListener = Go.AddComponent<EventTriggerListener>();
             }
             return eventTriggerListener;
+        }
+
+        // EnumTouchEventType -> EnumTouchHandle (OnDoubleClick has no event here: ignored)
+        static readonly EnumTouchHandle[] touchHandles = { EnumTouchHandle.Click, (EnumTouchHandle)(-1), EnumTouchHandle.Down, EnumTouchHandle.Up, EnumTouchHandle.Enter, EnumTouchHandle.Exit, EnumTouchHandle.Select, EnumTouchHandle.UpdateSelected, EnumTouchHandle.Deselect, EnumTouchHandle.Drag, EnumTouchHandle.EndDrag, EnumTouchHandle.Drop, EnumTouchHandle.Scroll, EnumTouchHandle.Move, EnumTouchHandle.OnClickOrOnOnSelect };
+        public void SetEventHandle(EnumTouchEventType type, OnTouchEventHandle handle)
+        {
+            AddTouchEventHandle(touchHandles[(int)type], (listener, args, p) => handle(listener as GameObject, args, p));
+        }
+        public void RemoveEventHandle(EnumTouchEventType type)
+        {
+            AddTouchEventHandle(touchHandles[(int)type], null);
         }
     }
     

@@ -1,0 +1,10 @@
+/// <summary>
+/// 翻页
+/// </summary>
+public interface IPage
+{
+    void toTargetPage(int page);
+    int LeftPage();
+    int RightPage();
+    int NoPage();
+}

@@ -1,0 +1,11 @@
+namespace SuperScrollView
+{
+    /// <summary>
+    /// 聊天消息类型
+    /// </summary>
+    public enum MsgTypeEnum
+    {
+        Str,
+        Picture
+    }
+}
