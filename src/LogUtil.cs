@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public static class LogUtil
 {
-    public static void debug(string msg)
+    public static void debug(object msg)
     {
         Debug.Log(msg);
     }

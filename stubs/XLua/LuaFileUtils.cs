@@ -1,21 +1,23 @@
 // Stands in for tolua's LuaInterface.LuaFileUtils: the list of script names and the search paths.
 using System.Collections.Generic;
 
+// tolua's namespace: the game imports it; LuaFileUtils is reached from files that do not.
 namespace LuaInterface
 {
-    public class LuaFileUtils
+}
+
+public class LuaFileUtils
+{
+    public static LuaFileUtils Instance { get; } = new LuaFileUtils();
+
+    public List<string> LuaScriptList = new List<string>();
+    readonly List<string> searchPaths = new List<string>();
+
+    public bool AddSearchPath(string path, bool front = false)
     {
-        public static LuaFileUtils Instance { get; } = new LuaFileUtils();
-
-        public List<string> LuaScriptList = new List<string>();
-        readonly List<string> searchPaths = new List<string>();
-
-        public bool AddSearchPath(string path, bool front = false)
-        {
-            if (searchPaths.Contains(path)) return false;
-            if (front) searchPaths.Insert(0, path);
-            else searchPaths.Add(path);
-            return true;
-        }
+        if (searchPaths.Contains(path)) return false;
+        if (front) searchPaths.Insert(0, path);
+        else searchPaths.Add(path);
+        return true;
     }
 }

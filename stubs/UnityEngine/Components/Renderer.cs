@@ -10,6 +10,7 @@ namespace UnityEngine
         [System.NonSerialized] bool m_Instanced;
 
         public bool enabled { get; set; } = true;
+        public bool isVisible => enabled && gameObject.activeInHierarchy;
         public int sortingOrder { get; set; }
         public string sortingLayerName { get; set; } = "Default";
         public int sortingLayerID { get; set; }
