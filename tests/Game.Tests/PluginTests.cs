@@ -81,6 +81,47 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void MsgItemToastRisesThenFadesAndIsDestroyed()
+        {
+            TestEngine.Reset();
+            GameObject go = new GameObject("msg");
+            CanvasGroup group = new GameObject("MsgSp").AddComponent<CanvasGroup>();
+            group.transform.SetParent(go.transform);
+            new GameObject("MsgLabel").AddComponent<UnityEngine.UI.Text>().transform.SetParent(go.transform);
+            go.AddComponent<MsgItem>().ShowMsg("saved");
+            TestEngine.Seconds(0.65f);
+            Assert.Equal(150f, go.transform.localPosition.y, 3);
+            TestEngine.Seconds(1f);
+            Assert.InRange(group.alpha, 0.4f, 0.6f);
+            TestEngine.Seconds(1.1f);
+            Assert.True(go == null);
+        }
+
+        [Fact]
+        public void LoopListViewAsksForTheItemsThatFillItsViewport()
+        {
+            TestEngine.Reset();
+            GameObject view = new GameObject("list", typeof(RectTransform));
+            ((RectTransform)view.transform).sizeDelta = new Vector2(100f, 250f);
+            var scroll = view.AddComponent<UnityEngine.UI.ScrollRect>();
+            scroll.horizontal = false;
+            scroll.content = new GameObject("Content", typeof(RectTransform)).GetComponent<RectTransform>();
+            scroll.content.SetParent(view.transform);
+            LoopListView2 list = view.AddComponent<LoopListView2>();
+            var cell = new ItemPrefabConfData { mItemPrefab = new GameObject("Cell", typeof(RectTransform)) };
+            typeof(LoopListView2).GetField("mItemPrefabDataList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(list, new List<ItemPrefabConfData> { cell });
+            var asked = new List<int>();
+            int total = 9;
+            list.InitListView(total, (lv, i) => { asked.Add(i); lv.SetListItemCount(total); return lv.NewListViewItem("Cell"); });
+            Assert.Equal(new[] { 0, 1, 2 }, asked);
+            list.SetListItemCount(total = 1);
+            Assert.Equal(new[] { 0, 1, 2, 0 }, asked);
+            Assert.Equal(3, scroll.content.childCount);
+            Assert.Single(scroll.content.GetComponentsInChildren<LoopListViewItem2>());
+        }
+
+        [Fact]
         public void MiniJsonAndFastJsonGivePlainValuesAndRoundTrip()
         {
             const string json = "{\"a\":[1,2.5,\"s\",true,null],\"b\":{\"c\":\"3\"}}";
