@@ -644,6 +644,11 @@ namespace XLua
             return XLua.LuaDLL.Lua.xlua_pack_decimal(buff, offset, ref field);
         }
         
+        public static bool UnPack(System.IntPtr buff, int offset, out decimal field)
+        {
+            return XLua.LuaDLL.Lua.xlua_unpack_decimal(buff, offset, out field);
+        }
+        
         
         /// <summary>
         /// 判断是否值类型集合体，基础类型，枚举为false, 				其它true

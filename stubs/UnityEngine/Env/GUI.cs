@@ -1,5 +1,5 @@
-<<<<<<< HEAD
-// Stand-ins for UnityEngine's immediate-mode GUI (GUI, GUILayout, GUIStyle): nothing is drawn and no button is ever clicked.
+// Stand-ins for UnityEngine's immediate-mode GUI (GUI, GUILayout, GUIStyle): nothing is drawn; a button reports a click
+// when the host's input presses the mouse inside its rect (GUI space: origin top-left).
 namespace UnityEngine
 {
     public class GUIStyleState
@@ -17,7 +17,11 @@ namespace UnityEngine
 
     public static class GUI
     {
-        public static bool Button(Rect position, string text) => false;
+        public static bool Button(Rect position, string text)
+        {
+            Vector3 m = Input.mousePosition;
+            return Input.GetMouseButtonDown(0) && position.Contains(new Vector2(m.x, Screen.height - m.y));
+        }
         public static void Label(Rect position, string text) { }
         public static void Label(Rect position, string text, GUIStyle style) { }
     }
@@ -30,18 +34,5 @@ namespace UnityEngine
         public static void EndVertical() { }
         public static void BeginHorizontal() { }
         public static void EndHorizontal() { }
-=======
-// Stand-in for UnityEngine.GUI (immediate-mode GUI): nothing is drawn; a button reports a click when the host's
-// input presses the mouse inside its rect (GUI space: origin top-left).
-namespace UnityEngine
-{
-    public static class GUI
-    {
-        public static bool Button(Rect position, string text)
-        {
-            Vector3 m = Input.mousePosition;
-            return Input.GetMouseButtonDown(0) && position.Contains(new Vector2(m.x, Screen.height - m.y));
-        }
->>>>>>> main
     }
 }
