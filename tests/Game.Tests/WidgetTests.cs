@@ -50,6 +50,8 @@ namespace Game.Tests
             sound.SetActive(false);
             SoundManager.Instance = sound.AddComponent<SoundManager>();
             GameController.msg = new MsgController();
+            Loom.Initialize();
+            new GameObject("CoroutineController").AddComponent<CoroutineController>();
             return Lua("CollectionUIModule = { RefreshNew = function() end, SetDiary_image = function() pages = (pages or 0) + 1 end }");
         }
 
@@ -159,7 +161,7 @@ namespace Game.Tests
             Assert.True(cells[1].transform.Find("new").gameObject.activeSelf);
 
             Click(cells[0].transform.Find("unKnowbg_image").gameObject);
-            TestEngine.Frames(2);
+            TestEngine.Frames(3);
             Assert.Contains(Object.FindObjectsOfType<Text>(), t => t.text == "未解锁");
 
             Click(cells[1].transform.Find("knowbg_image").gameObject);
