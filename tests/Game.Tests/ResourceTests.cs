@@ -92,6 +92,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ShippedRegisterLoadsFromTheAssetServerSetting()
+        {
+            TestEngine.Reset();
+            ResourceManager.Init();
+            Environment.SetEnvironmentVariable("GAME_ASSET_URL", Path.Combine(TestEngine.RepoRoot, "content") + "/");
+            LoaderManager.baseAssetURL = GameContext.baseAssetURL;   // as GameMain.Awake and initConfig do
+            Environment.SetEnvironmentVariable("GAME_ASSET_URL", null);
+            ResourceBag bag = new ResourceBag();
+            bool done = false;
+            bag.addResource(new JSONInfo("Q_AssetRegisterData", "Q_AssetRegisterData", 1, GameContext.assetRegisterURL), 1);
+            bag.mLoadedCompleteHandler += b => done = true;
+            bag.CreateEnd();
+            Until(() => done);
+            ResourceManager.init((JSONInfo)bag.getResource("Q_AssetRegisterData"));
+            Assert.Equal("numentabc", ResourceManager.getInfoById<AssetBundleInfo>("numentabc").path);
+        }
+
+        [Fact]
         public void CachePoolRefusesWhenFullHitsOnceAndReleasesTheRest()
         {
             var released = new List<object>();
