@@ -643,6 +643,10 @@ namespace XLua
         {
             return XLua.LuaDLL.Lua.xlua_pack_decimal(buff, offset, ref field);
         }
+        public static bool UnPack(System.IntPtr buff, int offset, out decimal field)
+        {
+            return XLua.LuaDLL.Lua.xlua_unpack_decimal(buff, offset, out field);
+        }
         
         
         /// <summary>
