@@ -643,7 +643,6 @@ namespace XLua
         {
             return XLua.LuaDLL.Lua.xlua_pack_decimal(buff, offset, ref field);
         }
-        
         public static bool UnPack(System.IntPtr buff, int offset, out decimal field)
         {
             return XLua.LuaDLL.Lua.xlua_unpack_decimal(buff, offset, out field);
