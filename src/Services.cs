@@ -216,7 +216,7 @@ public class GameSocket
             }
 
         }
-        catch (SocketException)
+        catch (Exception)
         {
             LogUtil.error("===建立Socket回调异常...");
             isConnected = false;
@@ -384,7 +384,8 @@ public class GameSocket
      private void TcpReadEnd(IAsyncResult ar)
     {
         StateObject so = (StateObject)ar.AsyncState;
-
+        try
+        {
         //主动断开socket时会往这里面想要
         if (so.client == null)
         {
@@ -407,6 +408,12 @@ public class GameSocket
              // Zero bytes means the remote side closed. The read loop stops here and no reconnect
              // is started.
              LogUtil.error("Socket..............被动断开时");
+        }
+        }
+        catch (Exception e)
+        {
+            // 服务器断开、socket已关闭：和Unity一样只记日志，读循环到此结束
+            LogUtil.error("Socket..............读取异常+" + e.Message);
         }
     }
 
@@ -491,7 +498,7 @@ public class GameSocket
         //只有这里编解码不一致。
         start = UnityEngine.WWW.UnEscapeURL(start, System.Text.Encoding.GetEncoding("utf-8"));
 
-        if (start.Equals("<"))
+        if (start.Equals("<") && halfBufferLen <= 0)
         {
 
             // Fewer than 5 bytes means the serial is incomplete. The bytes are kept in halfBuffer
@@ -654,7 +661,8 @@ public class GameSocket
                 return;
             }
             LogUtil.debug(start + " 时间戳-33333："+GetTimeStamp());
-            byte[] half = System.Text.Encoding.UTF8.GetBytes(start);
+            buffers.BaseStream.Position = 0;//后半部分按原字节拼接
+            byte[] half = new byte[0];
             half.CopyTo(halfBuffer, halfBufferLen);
             byte[] last = buffers.ReadBytes(bufferlen - half.Length);//截取整个消息
 
