@@ -27,7 +27,7 @@ public class EnhanceScrollView : MonoBehaviour
     public float yFixedPositionValue = 46f;
     public float lerpDuration = 0.2f;
     public int mCenterIndex = 0;
-    public bool enableLerpTween = true;
+    public bool enableLerpTween = false;
     public EnhanceItem curCenterItem;
     public float dFactor = 0.2f;
     public float curHorizontalValue = 0.5f;

@@ -388,6 +388,7 @@ namespace UIFrameWork
             RemoveHandle(InitializePotentialDrag);
             RemoveHandle(BeginDrag);
             RemoveHandle(Cancel);
+            RemoveHandle(ClickOrSelect);
         }
         private void RemoveHandle(EventHandle handle)
         {

@@ -290,6 +290,45 @@ namespace Game.Tests
             Assert.True(lua.Global.Get<bool>("tipShown"));
         }
 
+        [Fact]
+        public void TouchListenerMapsEventTypesAndRemoveStopsTheHandler()
+        {
+            TestEngine.Reset();
+            GameObject go = new GameObject("btn");
+            var got = new List<string>();
+            var listener = UIFrameWork.EventTriggerListener.Get(go);
+            listener.SetEventHandle(EnumTouchEventType.OnDown, (l, a, p) => got.Add("down " + l.name));
+            listener.SetEventHandle(EnumTouchEventType.OnClick, (l, a, p) => got.Add("click"));
+            var data = new PointerEventData(null);
+            listener.OnPointerDown(data);
+            listener.OnPointerUp(data);
+            UIFrameWork.EventTriggerListener.Get(go).RemoveEventHandle(EnumTouchEventType.OnDown);
+            listener.OnPointerDown(data);
+            listener.OnPointerClick(data);
+            Assert.Equal(new[] { "down btn", "click" }, got);
+        }
+
+        [Fact]
+        public void ChapterCarouselTurnsTheNextItemToTheCentre()
+        {
+            TestEngine.Reset();
+            GameObject root = new GameObject("carousel");
+            root.SetActive(false);
+            List<EnhanceItem> items = Enumerable.Range(0, 3).Select(i => Child(root, "chapter" + i).AddComponent<EnhanceItem>()).ToList();
+            EnhanceScrollView view = root.AddComponent<EnhanceScrollView>();
+            view.listEnhanceItems = items;
+            view.cellWidth = 100f;
+            root.SetActive(true);
+            TestEngine.Frames(1);
+            Assert.Same(items[0], view.curCenterItem);
+            Assert.Equal(100f, items[1].transform.localPosition.x, 3);
+            EnhanceScrollView.GetInstance.OnBtnRightClick();
+            TestEngine.Seconds(0.3f);
+            Assert.Same(items[1], view.curCenterItem);
+            Assert.Equal(0f, items[1].transform.localPosition.x, 3);
+            Assert.Equal(-100f, items[0].transform.localPosition.x, 3);
+        }
+
         class Hits : BaseRaycaster
         {
             public List<GameObject> hits = new List<GameObject>();
