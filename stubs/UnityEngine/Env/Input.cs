@@ -39,13 +39,11 @@ namespace UnityEngine
         public static bool anyKey => InputHost.s_Held.Count > 0;
         public static bool anyKeyDown => InputHost.s_Down.Count > 0;
         public static float GetAxis(string axisName) => 0f;
-        public static float GetAxisRaw(string axisName) => 0f;
 
         public static int touchCount => InputHost.s_Touches.Length;
         public static Touch GetTouch(int index) => InputHost.s_Touches[index];
         public static Touch[] touches => (Touch[])InputHost.s_Touches.Clone();
         public static bool multiTouchEnabled { get; set; } = true;
-        public static bool touchSupported => false;
 
         public static Vector3 acceleration => Vector3.zero;
         public static Gyroscope gyro { get; } = new Gyroscope();
