@@ -38,7 +38,6 @@ namespace Start
             main.SetActive(true);
 
             EngineHost.Run(frames);
-            Console.WriteLine("DEBUG lua " + (LuaManager.Instance == null ? "none" : LuaManager.Instance.isFinish.ToString()) + " ui " + (GameObject.Find("UILoginModule") != null));
             Application.Quit();
             return 0;
         }
