@@ -57,9 +57,9 @@ public class ObjectPool_ZH
         mFree.Push(obj);
     }
 
-    //对象是否正被借出使用
+    //对象是否已归还池中(未被借出)
     public bool CheckObjectStatus(int hash)
     {
-        return mRented.ContainsKey(hash);
+        return !mRented.ContainsKey(hash);
     }
 }

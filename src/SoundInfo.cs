@@ -152,7 +152,7 @@ public class SoundInfo : Instance, IPooledObjSupporter, System.IDisposable
             {
                 GameObject gameObject2 = base.ReplaceInstanceObject(gameObject);
                 UnityEngine.Object.DontDestroyOnLoad(gameObject);
-                if (gameObject2 != null)
+                if (gameObject2 != null && gameObject2 != gameObject)
                 {
                     UnityEngine.Object.Destroy(gameObject2);
                 }

@@ -17,10 +17,11 @@ public class ZhenDong : SingletonMono<ZhenDong>
         SmallZhenDongObject = cSPublicSubscribeSystem.Subscribe("SmallZhenDong", SmallZhenDong);
         ContinuousZhenDongObject = cSPublicSubscribeSystem.Subscribe("ContinuousZhenDong", ContinuousZhenDong);
     }
-    void OnDestroy()
+    protected override void OnDestroy()
     {
         cSPublicSubscribeSystem.RemoveLitener(SmallZhenDongObject);
         cSPublicSubscribeSystem.RemoveLitener(ContinuousZhenDongObject);
+        base.OnDestroy();
     }
     public void SmallZhenDong()
     {

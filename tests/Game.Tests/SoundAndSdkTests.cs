@@ -1,0 +1,164 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class SoundAndSdkTests
+    {
+        // The game's SoundManager (as GameMain adds it), with each id a bundle registered as the register JSON would.
+        static SoundManager Sounds(params string[] ids)
+        {
+            TestEngine.Reset();
+            ResourceManager.Init();
+            string dir = Path.Combine(EngineHost.DataFolder, "assets") + "/", json = "";
+            Directory.CreateDirectory(dir);
+            LoaderManager.baseAssetURL = dir;
+            foreach (string id in ids)
+            {
+                using (var zip = ZipFile.Open(dir + id, ZipArchiveMode.Create))
+                using (var w = new StreamWriter(zip.CreateEntry(id + ".ogg").Open())) w.Write("ogg");
+                json += (json == "" ? "" : ",") + "{\"id\":\"" + id + "\",\"path\":\"" + id + "\",\"type\":2}";
+            }
+            ResourceManager.init(new JSONInfo("reg", "reg", 1, "reg") { jsonText = "[" + json + "]" });
+            return new GameObject("GameMain").AddComponent<SoundManager>();
+        }
+
+        static void Until(Func<bool> done)
+        {
+            for (int i = 0; i < 3000 && !done(); i++) { TestEngine.Frames(1); Thread.Sleep(1); }
+            Assert.True(done());
+        }
+
+        [Fact]
+        public void PlaySoundPlaysTheBundlesClipGivesTheInfoBackAndObeysMute()
+        {
+            SoundManager sound = Sounds("boom");
+            SoundInfo first = sound.PlaySound("boom");   // plays once its bundle has loaded
+            Until(() => first.mAudioSource != null && first.mAudioSource.clip != null);
+            Assert.Equal("boom", first.mAudioSource.clip.name);
+            Assert.True(first.IsPlaying() && !first.UsingFakeGameObject && first.mAudioSource.gameObject.activeSelf);
+            TestEngine.Frames(1);
+            Assert.True(first.mAudioSource != null);   // kept its object
+            SoundInfo second = sound.PlaySound("boom");   // from the loaded template, at once
+            Assert.Equal("boom(Clone)", second.mAudioSource.clip.name);
+            Assert.True(second.mAudioSource.isPlaying);
+            Assert.False(sound.CheckInfoStatus(second));
+            TestEngine.Seconds(0.3f);
+            Assert.True(sound.CheckInfoStatus(second));   // back in the pool once it has ended
+            Assert.Null(second.mAudioSource);
+
+            sound.mSoundMute = true;
+            SoundInfo muted = sound.PlaySound("boom");
+            TestEngine.Frames(1);
+            Assert.True(muted.Mute);
+        }
+
+        [Fact]
+        public void PlayMusicSwitchesTheMusic()
+        {
+            SoundManager sound = Sounds("bgm1", "bgm2");
+            sound.PlayMusic("bgm1");
+            Until(() => sound.mSceneAudioSource.clip != null);
+            Assert.Equal("bgm1(Clone)", sound.mSceneAudioSource.clip.name);
+            sound.PlayMusic("bgm2");
+            Until(() => sound.mSceneAudioSource.clip.name == "bgm2(Clone)");
+            Assert.Equal("bgm2", sound.CurrentMusicName);
+        }
+
+        [Fact]
+        public void SendEventRecordsTheUmengEvent()
+        {
+            TestEngine.Reset();
+            Umeng.Analytics.RecordedEvents.Clear();
+            HippoManager.sendEvent("level#3,mode#jump", "LevelEnd");
+            var e = Assert.Single(Umeng.Analytics.RecordedEvents);
+            Assert.Equal("LevelEnd", e.Key);
+            Assert.Equal("3", e.Value["level"]);
+            Assert.Equal("jump", e.Value["mode"]);
+        }
+
+        [Fact]
+        public void QuickPayReportsFailureToLua()
+        {
+            TestEngine.Reset();
+            LuaManager lua = new GameObject("LuaManager").AddComponent<LuaManager>();
+            lua.DoFile("GameMain");
+            lua.luaEnv.DoString("GameHelper = { QuickPayResult = function(args) payResult = args end }");
+            QuickManager quick = new GameObject("QuickManager").AddComponent<QuickManager>();
+            TestEngine.Frames(1);
+            quick.onPay("g1", "gold", "100 gold", 6, "order1", "r1", "1", "", "fish", "0", "s1", "0");
+            object[] got = lua.luaEnv.Global.Get<object[]>("payResult");
+            Assert.Equal(2, Convert.ToInt32(got[0]));
+        }
+
+        [Fact]
+        public void ZhenDongVibratesOnTheChannelUnlessTurnedOff()
+        {
+            TestEngine.Reset();
+            new GameObject("GameMain").AddComponent<ZhenDong>();
+            TestEngine.Reset();   // a new scene's ZhenDong takes the channel over from the old one's
+            Taptic.Recorded.Clear();
+            new GameObject("GameMain").AddComponent<ZhenDong>();
+            TestEngine.Frames(1);
+            var channel = (CSPublicSubscribeSystem)AdapterPublicSubscribeSystem.Instance.Get("ZhenDong", "CS");
+            channel.Publish("SmallZhenDong");
+            PlayerPrefs.SetInt("zhengDongKey", -1);
+            channel.Publish("SmallZhenDong");
+            Assert.Equal(new[] { "Medium" }, Taptic.Recorded);
+        }
+
+        [Fact]
+        public void ScreenShotWritesItsFile()
+        {
+            TestEngine.Reset();
+            Loom.Initialize();
+            new GameObject("CoroutineController").AddComponent<CoroutineController>();
+            ScreenShot.CommonCaptureScreenshot();
+            TestEngine.Frames(3);
+            Assert.Single(Directory.GetFiles(Application.persistentDataPath, "ShotZM6Share*.png"));
+        }
+
+        [Fact]
+        public void SystemFileIOWritesReadsAndDeletes()
+        {
+            TestEngine.Reset();
+            SystemFileIO.WriteFileContents("save/slot.txt", "a");
+            SystemFileIO.WriteFileContents("save/slot.txt", "b", true);
+            Assert.Equal("ab", SystemFileIO.ReadFileContents("save/slot.txt"));
+            SystemFileIO.DeleteFile("save/slot.txt");
+            Assert.Null(SystemFileIO.ReadFileContents("save/slot.txt"));
+        }
+
+        [Fact]
+        public void BundleXorRoundTrips()
+        {
+            byte[] plain = { 0, 1, 192, 255 };
+            byte[] coded = Hippo.RunTimeEncrypt.EncyptOrDesAssetBunlde((byte[])plain.Clone());
+            Assert.NotEqual(plain, coded);
+            Assert.Equal(plain, Hippo.RunTimeEncrypt.EncyptOrDesAssetBunlde(coded));
+        }
+
+        [Fact]
+        public void DataManagerLoadsAConfigTable()
+        {
+            TestEngine.Reset();
+            ResourceManager.Init();
+            string dir = Path.Combine(EngineHost.DataFolder, "assets") + "/";
+            Directory.CreateDirectory(dir + "config");
+            File.WriteAllText(dir + "config/item.json", "[{\"id\":1}]");
+            LoaderManager.baseAssetURL = dir;
+            DataManager data = new DataManager();
+            bool done = false;
+            data.onConfigLoadComplete = () => done = true;
+            data.AddConfigResource("item");
+            data.load();
+            Until(() => done);
+            Assert.Equal("[{\"id\":1}]", ((JSONInfo)data.getStringByConfigId("item")).jsonText);
+            Assert.Null(data.getStringByConfigId("shop"));
+        }
+    }
+}
