@@ -45,7 +45,15 @@ public class Loom : MonoBehaviour
         }
         foreach (Action a in _currentActions)
         {
-            a();
+            // 一个任务出错只记日志，不影响后面的任务
+            try
+            {
+                a();
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+            }
         }
         _currentActions.Clear();
     }
