@@ -152,6 +152,7 @@ public class Map : SingletonMono<Map>
     /// </summary>
     public void setCameraPos()
     {
+        SingletonMono<camera>.Instance.follower = SingletonMono<ball>.Instance.transform;
     }
 
     /// <summary>

@@ -49,7 +49,7 @@ public class ReviveManager : SingletonMono<ReviveManager>
         clearReviveObject = cSPublicSubscribeSystem.Subscribe("clearRevive", clearRevive);
     }
 
-    private void OnDestroy()
+    protected override void OnDestroy()
     {
         cSPublicSubscribeSystem.RemoveLitener(OnEnableRePlayObject);
         cSPublicSubscribeSystem.RemoveLitener(addReviveObject);

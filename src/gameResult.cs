@@ -71,6 +71,7 @@ public class gameResult : SingletonMono<gameResult>
 	{
 		AdapterPublicSubscribeSystem.Instance.Remove("gameResult".ToString(), "CS");
 		AdapterPublicSubscribeSystem.Instance.Remove("gameResult".ToString(), "Lua");
+		base.OnDestroy();
 	}
 
 	private void Update()
