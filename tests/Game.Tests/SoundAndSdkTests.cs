@@ -9,8 +9,8 @@ namespace Game.Tests
 {
     public class SoundAndSdkTests
     {
-        // The game's SoundManager (as GameMain adds it), with each id a bundle registered as the register JSON would.
-        static SoundManager Sounds(params string[] ids)
+        // Each id a bundle holding one entry (named id + ext), registered as the register JSON would.
+        static void Bundles(string ext, string content, params string[] ids)
         {
             TestEngine.Reset();
             ResourceManager.Init();
@@ -20,10 +20,16 @@ namespace Game.Tests
             foreach (string id in ids)
             {
                 using (var zip = ZipFile.Open(dir + id, ZipArchiveMode.Create))
-                using (var w = new StreamWriter(zip.CreateEntry(id + ".ogg").Open())) w.Write("ogg");
+                using (var w = new StreamWriter(zip.CreateEntry(id + ext).Open())) w.Write(content);
                 json += (json == "" ? "" : ",") + "{\"id\":\"" + id + "\",\"path\":\"" + id + "\",\"type\":2}";
             }
             ResourceManager.init(new JSONInfo("reg", "reg", 1, "reg") { jsonText = "[" + json + "]" });
+        }
+
+        // The game's SoundManager, as GameMain adds it.
+        static SoundManager Sounds(params string[] ids)
+        {
+            Bundles(".ogg", "ogg", ids);
             return new GameObject("GameMain").AddComponent<SoundManager>();
         }
 
@@ -67,6 +73,25 @@ namespace Game.Tests
             sound.PlayMusic("bgm2");
             Until(() => sound.mSceneAudioSource.clip.name == "bgm2(Clone)");
             Assert.Equal("bgm2", sound.CurrentMusicName);
+        }
+
+        [Fact]
+        public void ParticleEffectPlaysUnderItsParentAndGoesWhenItStops()
+        {
+            Bundles(".prefab", "{\"components\":[{\"type\":\"ParticleSystem\"}]}", "fishjumpeff");
+            GameObject fish = new GameObject("fish");
+            bool ended = false;
+            EffectManager.PlayParticleEffect("FishJumpEff", fish, false, () => ended = true);
+            Until(() => fish.transform.childCount == 1);
+            ParticleSystem particles = fish.transform.GetChild(0).GetComponent<ParticleSystem>();
+            Assert.True(particles.isPlaying);
+            TestEngine.Frames(1);
+            Assert.False(ended);
+            particles.Stop();   // a looping system (the default) plays until stopped
+            TestEngine.Frames(1);
+            Assert.True(ended);
+            TestEngine.Frames(1);
+            Assert.Equal(0, fish.transform.childCount);
         }
 
         [Fact]
