@@ -35,6 +35,7 @@ public class GameMain : MonoBehaviour
         gameObject.AddComponent<ZhenDong>();
         gameObject.AddComponent<HippoManager>();
         gameObject.AddComponent<WebPrint>();
+        gameObject.AddComponent<QuickManager>();
         // 如果Unity方式启动游戏,可以使用服务器自己的运营方式进行配置
         OpenDevelop = OpenServer == EnumProjectUrl.Local;
         GameContext.SetEnumProjectUrl(OpenServer);
