@@ -1,5 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
@@ -48,6 +52,111 @@ namespace Game.Tests
             ps.Publish("Win");
             ps.Publish("InitPos", new Vector3(2, 0, 0));
             Assert.Equal(new object[] { "win", 2f }, got);
+        }
+    
+
+        // What GameMain.Awake sets up before the screens: Loom and the managers that they call.
+        static UIManager Screens()
+        {
+            TestEngine.Reset();
+            Loom.Initialize();
+            new GameObject("GameMain", typeof(CoroutineController), typeof(SocketEventHandle));
+            GameController.Init();
+            return Singleton<UIManager>.Instance;
+        }
+
+        static void Click(GameObject root, string name) =>
+            ExecuteEvents.Execute(DisplayUtil.GetChild(root, name, true), new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+
+        [Fact]
+        public void PopupShowsAndItsButtonsRunTheCallbackAndHideIt()
+        {
+            UIManager ui = Screens();
+            int ok = 0, cancel = 0;
+            GameController.popwin.ShowProgram1("one", () => ok++);
+            TestEngine.Frames(2);
+            GameObject pop = ui.GetUIGameObject("UIPopWindow");
+            Assert.True(pop.activeInHierarchy);
+            Assert.Equal("one", DisplayUtil.GetChildComponent<Text>(pop, "Content1").text);
+            Click(pop, "ConfirmBtn1");
+            Assert.Equal(1, ok);
+            Assert.False(pop.activeSelf);
+            GameController.popwin.ShowProgram2("two", () => ok++, () => cancel++);
+            TestEngine.Frames(2);
+            Assert.True(pop.activeSelf);
+            Assert.Equal("two", DisplayUtil.GetChildComponent<Text>(pop, "Content2").text);
+            Click(pop, "CanCelBtn2");
+            Assert.Equal(1, cancel);
+            Assert.Equal(1, ok);
+            Assert.False(pop.activeSelf);
+        }
+
+        [Fact]
+        public void ToastRisesFadesAndIsDestroyed()
+        {
+            UIManager ui = Screens();
+            GameController.msg.showMsg("hello");
+            TestEngine.Frames(2);
+            MsgItem item = ui.GetUIGameObject("UIMsgModule").GetComponentInChildren<MsgItem>();
+            Assert.Equal("hello", DisplayUtil.GetChildComponent<Text>(item.gameObject, "MsgLabel").text);
+            TestEngine.Seconds(0.7f);
+            Assert.Equal(150f, item.transform.localPosition.y, 1);
+            TestEngine.Seconds(2.2f);
+            Assert.True(item == null);
+            Assert.NotNull(ui.GetUIGameObject("UIMsgModule").GetChild("MsgItem", true));
+        }
+
+        [Fact]
+        public void SpinnerShowsAndHidesItselfAfterSixSeconds()
+        {
+            UIManager ui = Screens();
+            GlobalDataScript.showLoadUI(true);
+            TestEngine.Seconds(5.8f);
+            GameObject spinner = ui.GetUIGameObject("UILoadUIModule");
+            Assert.True(spinner.activeInHierarchy);
+            Assert.Equal("KeyWindow", spinner.transform.parent.name);
+            TestEngine.Seconds(0.4f);
+            Assert.False(spinner.activeSelf);
+        }
+
+        [Fact]
+        public void LuaHelperOpensMovesAndClosesAScreen()
+        {
+            UIManager ui = Screens();
+            ui.loadtype = EnumLoadType.L_Resources;
+            LuaHelper.OpenUI("UILoginModule", 1);
+            TestEngine.Frames(2);
+            GameObject login = ui.GetUIGameObject("UILoginModule");
+            Assert.True(login.activeInHierarchy);
+            Assert.True(LuaHelper.GetUI("UILoginModule"));
+            LuaHelper.LayerChangeUI(login, (int)EnumLayer.PopWindow);
+            Assert.Equal("PopWindow", login.transform.parent.name);
+            LuaHelper.CloseUI("UILoginModule");
+            TestEngine.Frames(1);
+            Assert.True(login == null);
+            Assert.False(LuaHelper.GetUI("UILoginModule"));
+        }
+
+        [Fact]
+        public void GameMainAddsTheManagersOpensLoadingAndLoadsTheRegister()
+        {
+            TestEngine.Reset();
+            Environment.SetEnvironmentVariable("GAME_ASSET_URL", Path.Combine(TestEngine.RepoRoot, "content") + "/");
+            Singleton<UIManager>.Instance.loadtype = EnumLoadType.L_Resources; // as at a fresh start
+            GameObject main = new GameObject("GameMain");
+            main.SetActive(false);
+            GameMain game = main.AddComponent<GameMain>();
+            game.OpenServer = EnumProjectUrl.Online;
+            game.Operation = EnumOperatingServer.ZenvaLor;
+            game.ScriptLoad = EnumScript.ABLoad;
+            main.SetActive(true);
+            Assert.NotNull(main.GetComponent<SoundManager>());
+            Assert.NotNull(main.GetComponent<SocketEventHandle>());
+            Assert.NotNull(Singleton<UIManager>.Instance.GetUIGameObject("UILoadingModule"));
+            TestEngine.Frames(120);
+            Assert.NotNull(main.GetComponent<LuaManager>());
+            Assert.NotNull(main.GetComponent<LoadLevel>());
+            Assert.NotNull(ResourceManager.getInfoById("numentabc"));
         }
     }
 }
