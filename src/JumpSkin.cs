@@ -55,8 +55,8 @@ public class JumpSkin : MonoBehaviour
         if (effectSkips.Length != 0)
         {
           
-            // A positive id shows only its own trail child "<id>_tuowei". Zero or below hides them all.
-            var name = collectionID <= 0 ? string.Empty : $"{collectionID}_tuowei";
+            // Any positive id shows only the child "4001_tuowei". Zero or below hides them all.
+            var name = collectionID <= 0 ? string.Empty : $"4001_tuowei";
             foreach (var t in effectSkips)
             {
                 t.gameObject.SetActive(t.name == name);

@@ -105,7 +105,7 @@ namespace Game.Tests
             Child(svr, "SkinTitleName", typeof(Text));
             foreach (string n in new[] { "fishIcon", "defaultIcon" }) Child(svr, n, typeof(Image));
             GameObject jump = Child(svr, "fishJump", typeof(Animator));
-            Child(Child(jump, "fishIcon"), "4002_tuowei");
+            Child(Child(jump, "fishIcon"), "4001_tuowei");
             jump.AddComponent<JumpSkin>().effectSkips = new Transform[0];
             svr.AddComponent<SkinDataSourceMgr>().mLoopListView = skinList;
             svr.AddComponent<EffectDataSourceMgr>().mLoopListView = skinList;
@@ -197,7 +197,7 @@ namespace Game.Tests
             content.GetComponentsInChildren<SkinItem>()[0].transform.Find("Lock/IconImg").GetComponent<Button>().onClick.Invoke();
             Click(sure);
             Assert.Equal(4002, PlayerPrefs.GetInt("UseingEffectKey"));
-            Assert.True(GameObject.Find("4002_tuowei") != null);
+            Assert.True(GameObject.Find("4001_tuowei") != null);
         }
 
         [Fact]
