@@ -180,7 +180,7 @@ namespace Game.Tests
             TestEngine.Seconds(2.5f);
             Assert.True(fish.isInvulnerable());
             Assert.Equal(0f, fish.GetComponent<Rigidbody2D>().gravityScale);
-            TestEngine.Seconds(5f);
+            TestEngine.Seconds(6f);   // 1 s + 1 s + 25 waits of 0.2 s, each a whole number of frames
             Assert.False(fish.isInvulnerable());
             Assert.Equal(EFishState.norFish, fish.eFishState);
             Assert.Contains("refresh2;", Told);

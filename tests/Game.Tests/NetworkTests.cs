@@ -23,6 +23,7 @@ namespace Game.Tests
         public NetworkTests()
         {
             TestEngine.Reset();
+            EngineHost.FrameTime = 0f;   // real time: the socket's 3 s connect timeout runs on the clock its threads run on
             EngineHost.InternetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             Application.logMessageReceivedThreaded += OnLog;
             // as GameMain.Awake joins them
@@ -50,6 +51,9 @@ namespace Game.Tests
             Assert.True(done());
         }
 
+        // The listener's side runs on a thread of its own, so a busy thread pool cannot hold it up.
+        static void Serve(Action server) => Task.Factory.StartNew(server, TaskCreationOptions.LongRunning);
+
         static TcpListener Listen(out int port)
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
@@ -61,8 +65,10 @@ namespace Game.Tests
         static void Connect(int port)
         {
             GameSocket.Instance.SetIPAdress("127.0.0.1", (ushort)port);
+            bool up = false;
+            Dispatcher.addEventListener(EventName.SocketConnectSuccess, () => up = true);
             GameSocket.Instance.Connect();
-            Until(() => GameSocket.Instance.isConnected);
+            Until(() => up);   // the game sends after this event: the stream is set before it is queued
         }
 
         // The reply frame that GameSocket.readBuffer parses: '<', serial, code, body length (host order), body, '>'.
@@ -94,7 +100,7 @@ namespace Game.Tests
         {
             TcpListener server = Listen(out int port);
             var got = new TaskCompletionSource<(int, string)>();
-            Task.Run(() =>
+            Serve(() =>
             {
                 using TcpClient c = server.AcceptTcpClient();
                 c.ReceiveTimeout = 5000;
@@ -126,7 +132,7 @@ namespace Game.Tests
         {
             TcpListener server = Listen(out int port);
             string body = "{\"text\":\"" + new string('x', 189) + "\"}";   // length 200: the second read starts with byte 0xC8
-            Task.Run(() =>
+            Serve(() =>
             {
                 using TcpClient c = server.AcceptTcpClient();
                 c.NoDelay = true;
@@ -164,7 +170,7 @@ namespace Game.Tests
         {
             TcpListener server = Listen(out int port);
             var forms = new ConcurrentDictionary<string, string>();
-            Task.Run(() =>
+            Serve(() =>
             {
                 for (int i = 0; i < 2; i++)
                 {

@@ -22,6 +22,11 @@ namespace Game.Tests
         public static void Reset()
         {
             EngineHost.Reset();
+            System.Threading.ThreadPool.SetMinThreads(8, 8);   // socket and file callbacks need pool threads while a test waits on its own
+            // As in a fresh process: the loader singleton forgets the loads whose loader objects went with the last scene.
+            var instance = typeof(LoaderManager).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            instance.SetValue(null, null);
+            instance.SetValue(null, new LoaderManager());
             EngineHost.DataFolder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
             EngineHost.ResourcesFolder = Path.Combine(RepoRoot, "Resources");
             EngineHost.StreamingAssetsFolder = null;

@@ -144,15 +144,16 @@ namespace UnityEngine
         {
             int w = tex.width, h = tex.height;
             MemoryStream raw = new MemoryStream();
+            byte[] row = new byte[1 + w * 4];   // filter byte 0, then the row: written whole, as byte-at-a-time deflate takes seconds on a screen
             using (ZLibStream z = new ZLibStream(raw, CompressionLevel.Optimal, true))
                 for (int y = h - 1; y >= 0; y--)
                 {
-                    z.WriteByte(0);
                     for (int x = 0; x < w; x++)
                     {
                         Color c = tex.GetPixel(x, y);
-                        z.WriteByte(ToByte(c.r)); z.WriteByte(ToByte(c.g)); z.WriteByte(ToByte(c.b)); z.WriteByte(ToByte(c.a));
+                        row[1 + x * 4] = ToByte(c.r); row[2 + x * 4] = ToByte(c.g); row[3 + x * 4] = ToByte(c.b); row[4 + x * 4] = ToByte(c.a);
                     }
+                    z.Write(row, 0, row.Length);
                 }
             MemoryStream header = new MemoryStream();
             WriteInt(header, (uint)w);
