@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -108,7 +107,7 @@ namespace Game.Tests
             WwwProbe missing = new GameObject("missing").AddComponent<WwwProbe>();
             found.StartCoroutine(found.Get("file://" + Path.Combine(dir, "files.txt")));
             missing.StartCoroutine(missing.Get(Path.Combine(dir, "none.txt")));
-            for (int i = 0; i < 1000 && !(found.done && missing.done); i++) { TestEngine.Frames(1); Thread.Sleep(1); }
+            TestEngine.Until(() => found.done && missing.done, 1000);
             Assert.Equal(("a|1", null), (found.text, found.error));
             Assert.Equal("", missing.text);
             Assert.Contains("none.txt", missing.error);

@@ -153,7 +153,7 @@ namespace Game.Tests
             Assert.NotNull(main.GetComponent<SoundManager>());
             Assert.NotNull(main.GetComponent<SocketEventHandle>());
             Assert.NotNull(Singleton<UIManager>.Instance.GetUIGameObject("UILoadingModule"));
-            for (int i = 0; i < 3000 && !main.GetComponent<LoadLevel>(); i++) { TestEngine.Frames(1); System.Threading.Thread.Sleep(1); }   // the register is read off the loop
+            TestEngine.Until(() => main.GetComponent<LoadLevel>());   // the register is read off the loop
             Assert.NotNull(main.GetComponent<LuaManager>());
             Assert.NotNull(main.GetComponent<LoadLevel>());
             Assert.NotNull(ResourceManager.getInfoById("numentabc"));

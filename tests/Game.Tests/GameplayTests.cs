@@ -74,11 +74,7 @@ namespace Game.Tests
             return ball.Instance;
         }
 
-        static void Until(Func<bool> done)
-        {
-            for (int i = 0; i < 2000 && !done(); i++) { TestEngine.Frames(1); System.Threading.Thread.Sleep(1); }
-            Assert.True(done());
-        }
+        static void Until(Func<bool> done) => TestEngine.Until(done, 2000);
 
         static void Serve(string id, string prefab)
         {

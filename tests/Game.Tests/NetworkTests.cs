@@ -45,11 +45,7 @@ namespace Game.Tests
 
         void OnLog(string text, string stack, LogType type) => log.Enqueue(text);
 
-        static void Until(Func<bool> done)
-        {
-            for (int i = 0; i < 500 && !done(); i++) { TestEngine.Frames(1); Thread.Sleep(10); }
-            Assert.True(done());
-        }
+        static void Until(Func<bool> done) => TestEngine.Until(done, 500, 10);
 
         // The listener's side runs on a thread of its own, so a busy thread pool cannot hold it up.
         static void Serve(Action server) => Task.Factory.StartNew(server, TaskCreationOptions.LongRunning);

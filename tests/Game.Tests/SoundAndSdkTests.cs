@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.IO.Compression;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -33,11 +32,7 @@ namespace Game.Tests
             return new GameObject("GameMain").AddComponent<SoundManager>();
         }
 
-        static void Until(Func<bool> done)
-        {
-            for (int i = 0; i < 3000 && !done(); i++) { TestEngine.Frames(1); Thread.Sleep(1); }
-            Assert.True(done());
-        }
+        static void Until(Func<bool> done) => TestEngine.Until(done);
 
         [Fact]
         public void PlaySoundPlaysTheBundlesClipGivesTheInfoBackAndObeysMute()

@@ -34,6 +34,13 @@ namespace Game.Tests
         }
 
         public static void Frames(int n) => EngineHost.Run(n);
+
+        // Runs frames, resting sleepMs between them for the work that other threads do, until done or out of frames.
+        public static void Until(Func<bool> done, int frames = 3000, int sleepMs = 1)
+        {
+            for (int i = 0; i < frames && !done(); i++) { Frames(1); System.Threading.Thread.Sleep(sleepMs); }
+            Assert.True(done());
+        }
         public static void Seconds(float s) => EngineHost.RunFor(s);
     }
 }
