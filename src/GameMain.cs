@@ -34,6 +34,8 @@ public class GameMain : MonoBehaviour
         gameObject.AddComponent<goldManager>();
         gameObject.AddComponent<ZhenDong>();
         gameObject.AddComponent<HippoManager>();
+        gameObject.AddComponent<PelvoNexSDK>();
+        gameObject.AddComponent<AndroidManager>();
         gameObject.AddComponent<WebPrint>();
         gameObject.AddComponent<QuickManager>();
         // 如果Unity方式启动游戏,可以使用服务器自己的运营方式进行配置

@@ -5,7 +5,7 @@ public class UILoginModule : BaseUI
 {
     void Awake()
     {
-        
+        DisplayUtil.GetChild(gameObject, "EnterLogin", true).GetComponent<Button>().onClick.AddListener(() => QuickManager.Instance.onLogin());
     }
 
     protected override void SetUI(object[] uiParams)

@@ -1,11 +1,12 @@
-// The host's part: makes the data folder (as the game's install and content build would: StreamingAssets and the
-// Lua bundle), creates the first scene's objects as the scene would (the main camera; GameMain with its inspector
-// values), runs the stand-in player loop for the frames given on the command line, and prints the game's log.
+// The host's part: makes the data folder (as the game's install and content build would: StreamingAssets, the Lua
+// bundle and the screens' bundles), creates the first scene's objects as the scene would (see Scene), runs the
+// stand-in player loop for the frames given on the command line, and prints the game's log.
 using System;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 namespace Start
 {
@@ -25,9 +26,23 @@ namespace Start
                 Console.WriteLine(type == LogType.Log ? condition : type + ": " + condition + (type == LogType.Exception ? "\n" + stackTrace : ""));
 
             Install(root);
+            Scene();
+            EngineHost.Run(frames);
+            Application.Quit();
+            return 0;
+        }
 
-            GameObject camera = new GameObject("Main Camera", typeof(Camera));
-            camera.tag = "MainCamera";
+        // The first scene's objects, as a 2D scene holds them: the main camera (orthographic, at z -10, with the
+        // game's camera component), an EventSystem, GravityManager, and GameMain with its inspector values.
+        public static GameMain Scene()
+        {
+            GameObject view = new GameObject("Main Camera", typeof(Camera));
+            view.tag = "MainCamera";
+            view.transform.position = new Vector3(0f, 0f, -10f);
+            view.GetComponent<Camera>().orthographic = true;
+            view.AddComponent<camera>();
+            new GameObject("EventSystem", typeof(EventSystem));
+            new GameObject("GravityManager", typeof(GravityManager));
             GameObject main = new GameObject("GameMain");
             main.SetActive(false);
             GameMain game = main.AddComponent<GameMain>();
@@ -36,14 +51,11 @@ namespace Start
             game.ScriptLoad = EnumScript.ABLoad;
             game.IsShowReConnect = true;
             main.SetActive(true);
-
-            EngineHost.Run(frames);
-            Application.Quit();
-            return 0;
+            return game;
         }
 
         // StreamingAssets as installed with the game, then the bundles that the content build packs.
-        static void Install(string root)
+        public static void Install(string root)
         {
             string streaming = Application.streamingAssetsPath;
             foreach (string file in Directory.GetFiles(Path.Combine(root, "content", "StreamingAssets")))
@@ -53,6 +65,7 @@ namespace Start
             }
             Pack(Path.Combine(streaming, "numentabc"), "numentabc.bytes", LuaBin(Path.Combine(root, "content", "lua")));
             Pack(Path.Combine(streaming, "uiloginmodule"), "uiloginmodule.prefab", File.ReadAllBytes(Path.Combine(root, "Resources", "UILoginModule.prefab")));
+            Pack(Path.Combine(streaming, "uiloaduimodule"), "uiloaduimodule.prefab", File.ReadAllBytes(Path.Combine(root, "Resources", "UILoadUIModule.prefab")));
         }
 
         // GameLuaLoader.addLuaBin's layout: the entry count, then per script its module name, length and bytes.

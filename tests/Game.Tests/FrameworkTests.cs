@@ -137,26 +137,57 @@ namespace Game.Tests
             Assert.False(LuaHelper.GetUI("UILoginModule"));
         }
 
-        [Fact]
-        public void GameMainAddsTheManagersOpensLoadingAndLoadsTheRegister()
+        // The start's own install and first scene; lan: the network is reachable (the hot update runs first).
+        static GameMain Boot(bool lan)
         {
             TestEngine.Reset();
             Environment.SetEnvironmentVariable("GAME_ASSET_URL", Path.Combine(TestEngine.RepoRoot, "content") + "/");
             Singleton<UIManager>.Instance.loadtype = EnumLoadType.L_Resources; // as at a fresh start
-            GameObject main = new GameObject("GameMain");
-            main.SetActive(false);
-            GameMain game = main.AddComponent<GameMain>();
-            game.OpenServer = EnumProjectUrl.Online;
-            game.Operation = EnumOperatingServer.ZenvaLor;
-            game.ScriptLoad = EnumScript.ABLoad;
-            main.SetActive(true);
+            if (lan) EngineHost.InternetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+            Start.Program.Install(TestEngine.RepoRoot);
+            return Start.Program.Scene();
+        }
+
+        [Fact]
+        public void GameMainAddsTheManagersOpensLoadingAndLoadsTheRegister()
+        {
+            GameObject main = Boot(false).gameObject;
             Assert.NotNull(main.GetComponent<SoundManager>());
             Assert.NotNull(main.GetComponent<SocketEventHandle>());
             Assert.NotNull(Singleton<UIManager>.Instance.GetUIGameObject("UILoadingModule"));
             TestEngine.Until(() => main.GetComponent<LoadLevel>());   // the register is read off the loop
             Assert.NotNull(main.GetComponent<LuaManager>());
-            Assert.NotNull(main.GetComponent<LoadLevel>());
             Assert.NotNull(ResourceManager.getInfoById("numentabc"));
+        }
+
+        [Fact]
+        public void AfterBootTheSpinnerOpensFromItsBundleAndHides()
+        {
+            Boot(true);
+            UIManager ui = Singleton<UIManager>.Instance;
+            TestEngine.Until(() => ui.GetUIGameObject("UILoginModule"));   // Lua's GameMain.Start has run
+            GlobalDataScript.showLoadUI(true);   // as a socket send does
+            TestEngine.Until(() => ui.GetUIGameObject("UILoadUIModule"), 60);
+            GameObject spinner = ui.GetUIGameObject("UILoadUIModule");
+            Assert.True(spinner.activeInHierarchy);
+            TestEngine.Seconds(6.2f);
+            Assert.False(spinner.activeSelf);
+        }
+
+        [Fact]
+        public void EnterLoginShowsLoggingInUntilTheSdkAnswers()
+        {
+            Boot(false);
+            TestEngine.Until(() => Singleton<UIManager>.Instance.GetUIGameObject("UILoginModule"));
+            GameObject login = Singleton<UIManager>.Instance.GetUIGameObject("UILoginModule");
+            Button enter = DisplayUtil.GetChildComponent<Button>(login, "EnterLogin");
+            Text label = DisplayUtil.GetChildComponent<Text>(login, "Text");
+            Click(login, "EnterLogin");
+            Assert.Equal("登陆中", label.text);
+            Assert.False(enter.interactable);
+            TestEngine.Frames(2);   // the SDK's answer: no sign-in service
+            Assert.Equal("登陆", label.text);
+            Assert.True(enter.interactable);
         }
     }
 }

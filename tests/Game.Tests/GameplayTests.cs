@@ -41,9 +41,12 @@ namespace Game.Tests
         {
             TestEngine.Reset();
             string res = Path.Combine(EngineHost.DataFolder, "res");
-            Directory.CreateDirectory(Path.Combine(res, "Epic Toon FX"));
-            foreach (string f in Directory.GetFiles(EngineHost.ResourcesFolder)) File.Copy(f, Path.Combine(res, Path.GetFileName(f)));
-            File.WriteAllText(Path.Combine(res, "Epic Toon FX", "PE_ConfettiBlastRainbow (UnityEngine.GameObject).prefab"), "{'name':'confetti'}");
+            foreach (string f in Directory.GetFiles(EngineHost.ResourcesFolder, "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(res, Path.GetRelativePath(EngineHost.ResourcesFolder, f));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(f, to);
+            }
             File.WriteAllText(Path.Combine(res, "chapters.txt"), "15|30|45|60");
             EngineHost.ResourcesFolder = res;
             ResourceManager.Init();
@@ -145,6 +148,7 @@ namespace Game.Tests
             Assert.Contains("state:Playing;", Told);
             Assert.EndsWith("state:Win;close2;", Told);
             Assert.False(fish.enabled);
+            Assert.NotNull(fish.transform.Find("PE_ConfettiBlastRainbow(Clone)"));   // the shipped confetti
         }
 
         [Fact]

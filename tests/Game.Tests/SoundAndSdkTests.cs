@@ -111,6 +111,7 @@ namespace Game.Tests
             QuickManager quick = new GameObject("QuickManager").AddComponent<QuickManager>();
             TestEngine.Frames(1);
             quick.onPay("g1", "gold", "100 gold", 6, "order1", "r1", "1", "", "fish", "0", "s1", "0");
+            TestEngine.Frames(1);   // the SDK answers on a later frame
             object[] got = lua.luaEnv.Global.Get<object[]>("payResult");
             Assert.Equal(2, Convert.ToInt32(got[0]));
         }

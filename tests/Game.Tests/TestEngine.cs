@@ -27,10 +27,13 @@ namespace Game.Tests
             var instance = typeof(LoaderManager).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
             instance.SetValue(null, null);
             instance.SetValue(null, new LoaderManager());
+            // and Dispatcher forgets the listeners of the last scene's objects (GameMain's InitResourseConfig).
+            ((System.Collections.IDictionary)typeof(Dispatcher).GetField("listeners", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
             EngineHost.DataFolder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
             EngineHost.ResourcesFolder = Path.Combine(RepoRoot, "Resources");
             EngineHost.StreamingAssetsFolder = null;
             EngineHost.FrameTime = 1f / 60f;
+            EngineHost.InternetReachability = NetworkReachability.NotReachable;
         }
 
         public static void Frames(int n) => EngineHost.Run(n);

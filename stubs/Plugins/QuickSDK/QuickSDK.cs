@@ -1,4 +1,8 @@
 // Stand-in for QuickSDK's Unity plugin (quicksdk.QuickSDK): no sign-in or billing service here, so login fails and pay answers unpaid, through the listener set with setListener.
+// Like the native SDK, it answers on a later frame, not inside the call.
+using System;
+using System.Collections;
+
 namespace quicksdk
 {
     public class QuickSDK
@@ -14,12 +18,23 @@ namespace quicksdk
 
         public void login()
         {
-            if (listener) listener.onLoginFailed(new ErrorMsg { errMsg = NoService });
+            Answer(l => l.onLoginFailed(new ErrorMsg { errMsg = NoService }));
         }
 
         public void pay(OrderInfo orderInfo, GameRoleInfo gameRoleInfo)
         {
-            if (listener) listener.onPayFailed(new PayResult { cpOrderId = orderInfo.cpOrderID });
+            Answer(l => l.onPayFailed(new PayResult { cpOrderId = orderInfo.cpOrderID }));
+        }
+
+        void Answer(Action<QuickSDKListener> answer)
+        {
+            if (listener) listener.StartCoroutine(Later(listener, answer));
+        }
+
+        static IEnumerator Later(QuickSDKListener to, Action<QuickSDKListener> answer)
+        {
+            yield return null;
+            answer(to);
         }
 
         // Nobody is signed in, so there is nothing to sign out of, and no role to report.
