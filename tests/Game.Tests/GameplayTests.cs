@@ -56,7 +56,10 @@ namespace Game.Tests
             string scene = Scene.Replace("'PropManage'", "'PropManage'},{'type':'UIGameScene','MaxLevel':60,'unLockChapter':'chapters'");
             Serve("uigamescene", scene); Serve("lv1", level); Serve("1001", Player);
 
-            new GameObject("Main Camera", typeof(Camera)).tag = "MainCamera";
+            GameObject view = new GameObject("Main Camera", typeof(Camera));   // as the start's scene holds it
+            view.tag = "MainCamera";
+            view.transform.position = new Vector3(0f, 0f, -10f);
+            view.GetComponent<Camera>().orthographic = true;
             GameObject gm = new GameObject("GameMain");
             gm.SetActive(false);
             GameMain.instance = gm.AddComponent<GameMain>();
@@ -66,7 +69,7 @@ namespace Game.Tests
             lua.DoFile("none");
             lua.DoSttring("told = '' local function rec(n) return function(a) told = told .. n .. ';' end end " +
                 "GameUIModule = { open = rec('open'), UpdateStarCount = rec('stars') } " +
-                "CommonUIModule = { CloseCommon2 = rec('close2'), RefreshCommon2 = rec('refresh2'), ShowGoldEffect = rec('gold') } " +
+                "CommonUIModule = { CloseCommon2 = rec('close2'), RefreshCommon2 = rec('refresh2'), ShowGoldEffect = function(a) goldAt = a[0] rec('gold')(a) end } " +
                 "GameMain = { sendStateToLua = function(a) told = told .. 'state:' .. a[0] .. ';' end }");
             load = managers.AddComponent<LoadLevel>();
             if (LoadLevel.getLevelPrefabName(1) == null) LoadLevel.addLevels(1, "lv1", "level one");   // Lua's table, once
@@ -193,6 +196,7 @@ namespace Game.Tests
             Map.Instance.transform.Find("coin/c/g").GetComponent<gold>().OnTriggerEnter2D(fish.GetComponent<Collider2D>());
             Assert.Equal(1, goldManager.Instance.getGold());
             Assert.EndsWith("gold;", Told);
+            Assert.False(float.IsNaN(lua.luaEnv.Global.Get<Vector3>("goldAt").x));   // the effect starts where the fish is
             Assert.False(goldManager.Instance.useGold(2));
             Assert.True(goldManager.Instance.useGold(1));
             Assert.Equal(0, goldManager.Instance.getGold());
