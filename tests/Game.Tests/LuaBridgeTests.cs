@@ -7,7 +7,7 @@ namespace Game.Tests
 {
     public class LuaBridgeTests
     {
-        // LuaManager with GameMain.lua loaded as the start's bundle hands it to GameLuaLoader.addLuaBin.
+        // LuaManager started on GameMain.lua, as the start's bundle hands it to GameLuaLoader.addLuaBin.
         static LuaManager Boot()
         {
             TestEngine.Reset();
@@ -18,7 +18,7 @@ namespace Game.Tests
             BinaryWriter w = new BinaryWriter(ms);
             w.Write(1); w.Write("GameMain"); w.Write(src.Length); w.Write(src);
             new GameLuaLoader().addLuaBin(ms.ToArray());
-            lm.DoFile("GameMain");
+            lm.LuaAddLoader();
             return lm;
         }
 
@@ -70,12 +70,18 @@ namespace Game.Tests
             lm.DoSttring(@"
                 got = 0
                 local ch = CS.InputManager.Instance.LuaPublicSubscribeSystem
-                ch:Subscribe('SystemSetUIGetMouseButtonDown0', function() got = got + 1 end)
+                down = function() got = got + 1 end
+                ch:Subscribe('SystemSetUIGetMouseButtonDown0', down)
+                ch:Subscribe('SystemSetUIGetMouseButtonDown0', down)   -- the same function is kept once
                 ch:Subscribe('score', function(a, b) score = a .. b end)");
-            InputHost.SetMouseButton(0, true);
-            TestEngine.Frames(2);
-            InputHost.SetMouseButton(0, false);
-            TestEngine.Frames(2);
+            for (int i = 0; i < 2; i++)
+            {
+                InputHost.SetMouseButton(0, true);
+                TestEngine.Frames(2);
+                InputHost.SetMouseButton(0, false);
+                TestEngine.Frames(2);
+                lm.DoSttring("CS.InputManager.Instance.LuaPublicSubscribeSystem:RemoveLitener('SystemSetUIGetMouseButtonDown0', down)");
+            }
             InputManager.Instance.LuaPublicSubscribeSystem.Publish("score", "x", 5);
             Assert.Equal(1, lm.GetLuaVariable<int>("got"));
             Assert.Equal("x5", lm.GetLuaVariable<string>("score"));
@@ -88,13 +94,16 @@ namespace Game.Tests
             lm.DoSttring(@"Probe = {n = 7}
                 function Probe.Set(args) Probe.seen = args[0] + args.Length end
                 function Probe.Str(s) Probe.s = s .. '!' end
-                function Probe.Bad() error('bad call') end");
+                function Probe.Bad() error('bad call') end
+                local json = require('rapidjson')   -- LuaManager's builtin
+                Probe.json = json.decode(json.encode({a = {1, 'x'}})).a[2]");
             lm.CallFunction("Probe.Set", 3, 4);
             lm.CallFunctionStr("Probe.Str", "hi");
             lm.CallFunction("Missing.Function", 1);
             Assert.Equal(5, lm.GetLuaVariable<int>("Probe.seen"));
             Assert.Equal("hi!", lm.GetLuaVariable<string>("Probe.s"));
             Assert.Equal(7, lm.GetLuaVariable<int>("Probe.n"));
+            Assert.Equal("x", lm.GetLuaVariable<string>("Probe.json"));
             Assert.Throws<LuaException>(() => lm.CallFunction("Probe.Bad"));
             Assert.Contains("boom", Assert.Throws<LuaException>(() => lm.DoSttring("error('boom')")).Message);
         }
