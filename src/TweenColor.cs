@@ -33,7 +33,7 @@ public class TweenColor : MonoBehaviour {
             StopTween();
             image.color = sColor;
             // -1 loops forever; 1 plays once.
-            tween = image.DOColor(eColor, duration).SetLoops(loop ? -1 : 1, loopType);
+            tween = image.DOColor(eColor, duration).SetEase(ease).SetLoops(loop ? -1 : 1, loopType);
         }
     }
 
@@ -43,7 +43,7 @@ public class TweenColor : MonoBehaviour {
             // SpriteRenderer keeps animating.
             StopTween();
             spriteRenderer.color = sColor;
-            tween = spriteRenderer.DOColor(eColor, duration).SetLoops(loop ? -1 : 1, loopType);
+            tween = spriteRenderer.DOColor(eColor, duration).SetEase(ease).SetLoops(loop ? -1 : 1, loopType);
         }
     }
 

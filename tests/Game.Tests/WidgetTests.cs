@@ -271,6 +271,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TweenColorFadesOnItsEase()
+        {
+            TestEngine.Reset();
+            GameObject go = new GameObject("fade", typeof(SpriteRenderer));
+            go.SetActive(false);
+            TweenColor fade = go.AddComponent<TweenColor>();
+            fade.sColor = Color.black;
+            fade.eColor = Color.white;
+            fade.duration = 1f;
+            fade.ease = DG.Tweening.Ease.Linear;
+            go.SetActive(true);
+            TestEngine.Seconds(0.5f);
+            Assert.InRange(go.GetComponent<SpriteRenderer>().color.r, 0.47f, 0.53f);
+        }
+
+        [Fact]
         public void PrintTextTypesItsMessageThenCallsBack()
         {
             TestEngine.Reset();
