@@ -6,11 +6,11 @@ using UnityEngine;
 public static class DisplayUtil
 {
     /// <summary>
-    /// 在 root 的所有后代里找名为 name 的物体；includeInactive 为 true 时也找隐藏的
+    /// 在 root 的所有后代里找名为 name 的物体，隐藏的也找（预制体里隐藏的子物体要找到后再显示）；includeInactive 只为调用方的两种写法保留
     /// </summary>
     public static GameObject GetChild(this GameObject root, string name, bool includeInactive = false)
     {
-        foreach (Transform t in root.GetComponentsInChildren<Transform>(includeInactive))
+        foreach (Transform t in root.GetComponentsInChildren<Transform>(true))
         {
             if (t.gameObject != root && t.name == name)
                 return t.gameObject;

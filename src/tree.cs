@@ -40,7 +40,8 @@ public class tree : Ground, IBoss
     /// </summary>
     private int neetClickCount = 30;
     /// <summary>
-    /// Seconds allowed. coodDown counts them down in 0.5 s steps.
+    /// Seconds allowed. coodDown counts a copy down in 0.5 s steps and sets this to 0 at the
+    /// time-out, which makes isLose true.
     /// </summary>
     private int lastTime = 15;
 
@@ -210,6 +211,7 @@ public class tree : Ground, IBoss
         {
             if (tempTime <= 0)
             {
+                lastTime = 0;
                 animName = "shengli2";
                 gameState = EGameState.Lose;
                 buildSecondchapters();

@@ -44,12 +44,21 @@ namespace Game.Tests
             return b;
         }
 
-        // A tile: root/ground with its collider and script; extra named children under the root.
-        static T Tile<T>(string name, params string[] children) where T : Component
+        // A tile: piece/root/ground with its collider and script; extra named children under the root.
+        static T Tile<T>(string name, params string[] children) where T : Component => Tile<T>(name, children, new string[0]);
+
+        // As above, with children that the prefab holds inactive and more components on the ground.
+        static T Tile<T>(string name, string[] children, string[] inactive, params System.Type[] types) where T : Component
         {
             GameObject root = new GameObject(name);
-            foreach (string c in children) new GameObject(c, typeof(SpriteRenderer)).transform.SetParent(root.transform);
-            GameObject g = new GameObject("ground", typeof(BoxCollider2D), typeof(SpriteRenderer));
+            root.transform.SetParent(new GameObject("piece").transform);
+            foreach (string c in children.Concat(inactive))
+            {
+                GameObject child = new GameObject(c, typeof(SpriteRenderer));
+                child.SetActive(!inactive.Contains(c));
+                child.transform.SetParent(root.transform);
+            }
+            GameObject g = new GameObject("ground", new[] { typeof(BoxCollider2D), typeof(SpriteRenderer) }.Concat(types).ToArray());
             g.layer = LayerMask.NameToLayer("element");
             g.transform.SetParent(root.transform);
             return g.AddComponent<T>();
@@ -59,6 +68,12 @@ namespace Game.Tests
             EngineHost.SendMessage(tile.gameObject, message, new Collision2D(fish.GetComponent<Collider2D>(), tile.GetComponent<Collider2D>()));
 
         string Told => lua.luaEnv.Global.Get<string>("told");
+
+        static void Taps(int n)
+        {
+            var input = AdapterPublicSubscribeSystem.Instance.Get("InputManager", "CS") as CSPublicSubscribeSystem;
+            for (int i = 0; i < n; i++) input.Publish("FishJumpGetMouseButtonDown0");
+        }
 
         [Fact]
         public void BalloonForcesTheJumpAndPops()
@@ -137,11 +152,9 @@ namespace Game.Tests
             xionggui x = Tile<xionggui>("bear");
             x.needClickCount = 3;
             TestEngine.Frames(2);
-            var input = AdapterPublicSubscribeSystem.Instance.Get("InputManager", "CS") as CSPublicSubscribeSystem;
             EngineHost.SendMessage(x.gameObject, "OnTriggerEnter2D", fish.GetComponent<Collider2D>());
             Assert.False(fish.CanJump);
-            input.Publish("FishJumpGetMouseButtonDown0");
-            input.Publish("FishJumpGetMouseButtonDown0");
+            Taps(2);
             TestEngine.Seconds(0.3f);
             Assert.True(fish.CanJump);
             TestEngine.Seconds(6);
@@ -152,16 +165,78 @@ namespace Game.Tests
             Assert.Contains("refresh2;", Told);
         }
 
-        // The crab as its prefab holds it: Spine skeleton + renderer, and its projectile template
-        // "pangxie_attack" (inactive) whose tile slides its parent, then destroys the whole clone.
-        static pangxie_Boss Crab()
+        [Fact]
+        public void HatAndPoolFindTheChildrenThatThePrefabHoldsInactive()
         {
-            GameObject boss = new GameObject("pangxie", typeof(MeshRenderer), typeof(Spine.Unity.SkeletonAnimation));
-            GameObject attack = new GameObject("pangxie_attack");
+            ball fish = Scene();
+            chuanmao hat = Tile<chuanmao>("hat", new string[0], new[] { "mask" }, typeof(Animator), typeof(Rigidbody2D));
+            Rigidbody2D body = hat.GetComponent<Rigidbody2D>();
+            body.bodyType = RigidbodyType2D.Static;
+            EngineHost.SendMessage(hat.gameObject, "OnTriggerEnter2D", fish.GetComponent<Collider2D>());
+            Assert.True(hat.transform.parent.Find("mask").gameObject.activeSelf);
+            TestEngine.Seconds(1.8f);
+            Assert.Equal(RigidbodyType2D.Dynamic, body.bodyType);
+
+            swimmingPool pool = Tile<swimmingPool>("pool", new string[0], new[] { "CFX2_Splash_Drops", "click", "PE_ConghuaSpinny (UnityEngine.GameObject)" });
+            pool.needClickCount = 3;
+            TestEngine.Frames(2);
+            Land(fish, pool);
+            Assert.False(fish.CanJump);
+            Assert.True(pool.transform.parent.Find("click").gameObject.activeSelf);
+            Assert.Contains(pool.transform.parent.GetComponentsInChildren<Transform>(), t => t.name == "CFX2_Splash_Drops(Clone)");
+            Taps(2);
+            Assert.True(fish.CanJump);
+            Assert.False(pool.transform.parent.Find("click").gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void TreeChallengeLostOnTimeStaysLostWhenTheTapsAreFinished()
+        {
+            Scene();
+            tree t = Tile<tree>("tree", new string[0], new[] { "fire" }, typeof(Rigidbody2D), typeof(CapsuleCollider2D));
+            TestEngine.Frames(2);
+            Assert.True(t.hit());
+            TestEngine.Seconds(15.5f);
+            Assert.True(t.isLose);
+            Taps(30);
+            Assert.False(t.isWin);
+            Assert.Equal(RigidbodyType2D.Kinematic, t.GetComponent<Rigidbody2D>().bodyType);
+        }
+
+        [Fact]
+        public void ShadowSitsOnTheNearestGroundUnderTheFish()
+        {
+            ball fish = Scene();
+            new GameObject("deep", typeof(BoxCollider2D)).transform.position = new Vector3(0, -6, 0);
+            GameObject ground = new GameObject("ground", typeof(BoxCollider2D));
+            ground.transform.position = new Vector3(0.5f, -3, 0);
+            ground.transform.localScale = new Vector3(4, 2, 1);
+            TestEngine.Frames(1);
+            Vector3 at = fish.transform.parent.Find("shadow").position;
+            Assert.Equal(fish.transform.position.x, at.x, 3);
+            Assert.Equal(-2.25f, at.y, 3);
+        }
+
+        // A boss as its prefab holds it: Spine skeleton, whose data makes its attack clips 1.2 s, + renderer, and its
+        // projectile template (inactive).
+        static GameObject Boss(string name, string projectile, params string[] attackClips)
+        {
+            GameObject boss = new GameObject(name, typeof(MeshRenderer), typeof(Spine.Unity.SkeletonAnimation));
+            var data = ScriptableObject.CreateInstance<Spine.Unity.SkeletonDataAsset>();
+            foreach (string clip in attackClips) data.animations[clip] = 1.2f;
+            boss.GetComponent<Spine.Unity.SkeletonAnimation>().skeletonDataAsset = data;
+            GameObject attack = new GameObject(projectile);
             attack.SetActive(false);
             attack.transform.SetParent(boss.transform);
+            return boss;
+        }
+
+        // The crab, whose projectile's tile slides its parent, then destroys the whole clone.
+        static pangxie_Boss Crab()
+        {
+            GameObject boss = Boss("pangxie", "pangxie_attack", "gongji");
             GameObject slide = new GameObject("slide");
-            slide.transform.SetParent(attack.transform);
+            slide.transform.SetParent(boss.transform.Find("pangxie_attack"));
             GameObject tile = new GameObject("ground", typeof(BoxCollider2D), typeof(pangxie_attack));
             tile.transform.SetParent(slide.transform);
             return boss.AddComponent<pangxie_Boss>();
@@ -172,16 +247,19 @@ namespace Game.Tests
         {
             ball fish = Scene();
             pangxie_Boss crab = Crab();
+            SpineTool spine = crab.GetComponent<SpineTool>();
             TestEngine.Seconds(1.5f);
             Assert.Same(crab, MapGeneration.Instance.getBoss());
             Assert.Equal(0f, crab.transform.position.y, 2);
             Assert.True(crab.isFishCanJump());
             fish.jumped = true;
-            TestEngine.Seconds(10.5f);
-            Assert.Equal("gongji", crab.GetComponent<SpineTool>().curAnimation);
-
-            GameObject shot = Object.Instantiate(crab.transform.Find("pangxie_attack").gameObject, crab.transform.parent);
-            shot.SetActive(true);
+            TestEngine.Until(() => spine.curAnimation == "gongji", 700, 0);
+            TestEngine.Seconds(1.1f);
+            Assert.Null(GameObject.Find("pangxie_attack(Clone)"));
+            TestEngine.Seconds(0.2f);
+            Assert.Equal("daiji", spine.curAnimation);
+            GameObject shot = GameObject.Find("pangxie_attack(Clone)");
+            Assert.True(shot.activeSelf);
             TestEngine.Seconds(0.5f);
             Assert.InRange(shot.transform.Find("slide").localPosition.x, 1f, 19f);
             TestEngine.Seconds(1);
@@ -193,7 +271,19 @@ namespace Game.Tests
             TestEngine.Seconds(1.1f);
             Assert.True(crab.hit());
             Assert.Equal(0, crab.Hp);
-            Assert.Equal("siwang", crab.GetComponent<SpineTool>().curAnimation);
+            Assert.Equal("siwang", spine.curAnimation);
+        }
+
+        [Fact]
+        public void OctopusAttackSpawnsItsProjectileOnceTheClipCompletes()
+        {
+            ball fish = Scene();
+            octopus_Boss octopus = Boss("octopus", "octopus_attack", "gongji03_1", "gongji03_2").AddComponent<octopus_Boss>();
+            TestEngine.Seconds(2);
+            fish.jumped = true;
+            Random.InitState(6);   // its first pick is this attack, not the screen-wide one
+            TestEngine.Until(() => GameObject.Find("octopus_attack(Clone)") != null, 900, 0);
+            Assert.Equal("daiji03", octopus.GetComponent<SpineTool>().curAnimation);
         }
 
         [Fact]

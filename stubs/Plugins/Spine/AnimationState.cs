@@ -1,5 +1,7 @@
-// Stand-in for the Spine runtime's AnimationState and TrackEntry (Spine): tracks of current animations and their events; a blank skeleton's animations last 0 s.
+// Stand-in for the Spine runtime's AnimationState and TrackEntry (Spine): tracks of current animations and their events;
+// an animation lasts as long as the skeleton data says, one that it does not list (or no data) 0 s.
 using System.Collections.Generic;
+using Spine.Unity;
 
 namespace Spine
 {
@@ -7,6 +9,7 @@ namespace Spine
     {
         internal readonly string animationName;
         internal readonly bool loop;
+        internal float time;
 
         internal TrackEntry(string animationName, bool loop)
         {
@@ -42,15 +45,20 @@ namespace Spine
             return entry;
         }
 
-        // Called by the owning component each frame. Every animation is 0 s long, so a looping entry completes
-        // each update, and a non-looping one completes, ends and is disposed (still current while its events run)
-        // on its first update, then leaves the track.
-        internal void Update(float delta)
+        // Called by the owning component each frame with its skeleton data. An entry completes when its time reaches
+        // its animation's length, a looping one each time round (a 0 s one each update); a non-looping one then ends
+        // and is disposed (still current while its events run), and leaves the track.
+        internal void Update(float delta, SkeletonDataAsset data)
         {
             for (int i = 0; i < tracks.Count; i++)
             {
                 TrackEntry entry = tracks[i];
                 if (entry == null) continue;
+                float length = 0;
+                if (data != null) data.animations.TryGetValue(entry.animationName, out length);
+                float before = entry.time;
+                entry.time += delta;
+                if (length > 0 && (int)(entry.time / length) == (int)(before / length)) continue;
                 Complete?.Invoke(entry);
                 if (entry.loop || tracks[i] != entry) continue;
                 End?.Invoke(entry);

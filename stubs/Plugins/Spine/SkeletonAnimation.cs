@@ -7,11 +7,12 @@ namespace Spine.Unity
     public class SkeletonAnimation : MonoBehaviour
     {
         [NonSerialized] public Spine.AnimationState state;
+        public SkeletonDataAsset skeletonDataAsset;
 
         public Spine.AnimationState AnimationState => state ?? (state = new Spine.AnimationState());
 
         void Awake() => state = AnimationState;
 
-        void Update() => AnimationState.Update(Time.deltaTime);
+        void Update() => AnimationState.Update(Time.deltaTime, skeletonDataAsset);
     }
 }

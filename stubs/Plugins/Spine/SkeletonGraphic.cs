@@ -8,9 +8,10 @@ namespace Spine.Unity
     public class SkeletonGraphic : MaskableGraphic
     {
         [NonSerialized] Spine.AnimationState state;
+        public SkeletonDataAsset skeletonDataAsset;
 
         public Spine.AnimationState AnimationState => state ?? (state = new Spine.AnimationState());
 
-        void Update() => AnimationState.Update(Time.deltaTime);
+        void Update() => AnimationState.Update(Time.deltaTime, skeletonDataAsset);
     }
 }
