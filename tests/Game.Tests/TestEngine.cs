@@ -27,14 +27,20 @@ namespace Game.Tests
             var instance = typeof(LoaderManager).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
             instance.SetValue(null, null);
             instance.SetValue(null, new LoaderManager());
-            // and Dispatcher forgets the listeners of the last scene's objects (GameMain's InitResourseConfig).
-            ((System.Collections.IDictionary)typeof(Dispatcher).GetField("listeners", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
+            // Dispatcher forgets the listeners of the last scene's objects (GameMain's InitResourseConfig), and
+            // ResourceManager the registered resources (a load that the last scene left under way would never end).
+            Forget(typeof(Dispatcher), "listeners");
+            Forget(typeof(ResourceManager), "resourceNameMap");
+            Forget(typeof(ResourceManager), "resBags");
             EngineHost.DataFolder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
             EngineHost.ResourcesFolder = Path.Combine(RepoRoot, "Resources");
             EngineHost.StreamingAssetsFolder = null;
             EngineHost.FrameTime = 1f / 60f;
             EngineHost.InternetReachability = NetworkReachability.NotReachable;
         }
+
+        static void Forget(Type type, string field) =>
+            ((System.Collections.IDictionary)type.GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
 
         public static void Frames(int n) => EngineHost.Run(n);
 
