@@ -32,17 +32,10 @@ namespace Start
             return 0;
         }
 
-        // The first scene's objects, as a 2D scene holds them: the main camera (orthographic, at z -10, with the
-        // game's camera component), an EventSystem, GravityManager, and GameMain with its inspector values.
+        // The first scene's objects (SceneObjects), then GameMain with its inspector values.
         public static GameMain Scene()
         {
-            GameObject view = new GameObject("Main Camera", typeof(Camera));
-            view.tag = "MainCamera";
-            view.transform.position = new Vector3(0f, 0f, -10f);
-            view.GetComponent<Camera>().orthographic = true;
-            view.AddComponent<camera>();
-            new GameObject("EventSystem", typeof(EventSystem));
-            new GameObject("GravityManager", typeof(GravityManager));
+            SceneObjects();
             GameObject main = new GameObject("GameMain");
             main.SetActive(false);
             GameMain game = main.AddComponent<GameMain>();
@@ -52,6 +45,19 @@ namespace Start
             game.IsShowReConnect = true;
             main.SetActive(true);
             return game;
+        }
+
+        // What the first scene holds beside GameMain, as a 2D scene holds it: the main camera (orthographic, at z -10,
+        // with the game's camera component), an EventSystem and GravityManager.
+        public static void SceneObjects()
+        {
+            GameObject view = new GameObject("Main Camera", typeof(Camera));
+            view.tag = "MainCamera";
+            view.transform.position = new Vector3(0f, 0f, -10f);
+            view.GetComponent<Camera>().orthographic = true;
+            view.AddComponent<camera>();
+            new GameObject("EventSystem", typeof(EventSystem));
+            new GameObject("GravityManager", typeof(GravityManager));
         }
 
         // StreamingAssets as installed with the game, then the bundles that the content build packs.
@@ -64,12 +70,15 @@ namespace Start
                 if (!File.Exists(target)) File.Copy(file, target);
             }
             Pack(Path.Combine(streaming, "numentabc"), "numentabc.bytes", LuaBin(Path.Combine(root, "content", "lua")));
-            Pack(Path.Combine(streaming, "uiloginmodule"), "uiloginmodule.prefab", File.ReadAllBytes(Path.Combine(root, "Resources", "UILoginModule.prefab")));
-            Pack(Path.Combine(streaming, "uiloaduimodule"), "uiloaduimodule.prefab", File.ReadAllBytes(Path.Combine(root, "Resources", "UILoadUIModule.prefab")));
+            foreach (string view in new[] { "UILoginModule", "UILoadUIModule" })
+            {
+                string bundle = view.ToLowerInvariant();
+                Pack(Path.Combine(streaming, bundle), bundle + ".prefab", File.ReadAllBytes(Path.Combine(root, "Resources", view + ".prefab")));
+            }
         }
 
         // GameLuaLoader.addLuaBin's layout: the entry count, then per script its module name, length and bytes.
-        static byte[] LuaBin(string folder)
+        public static byte[] LuaBin(string folder)
         {
             string[] files = Directory.GetFiles(folder, "*.lua", SearchOption.AllDirectories);
             MemoryStream ms = new MemoryStream();

@@ -56,15 +56,12 @@ namespace Game.Tests
             string scene = Scene.Replace("'PropManage'", "'PropManage'},{'type':'UIGameScene','MaxLevel':60,'unLockChapter':'chapters'");
             Serve("uigamescene", scene); Serve("lv1", level); Serve("1001", Player);
 
-            GameObject view = new GameObject("Main Camera", typeof(Camera));   // as the start's scene holds it
-            view.tag = "MainCamera";
-            view.transform.position = new Vector3(0f, 0f, -10f);
-            view.GetComponent<Camera>().orthographic = true;
+            Start.Program.SceneObjects();
             GameObject gm = new GameObject("GameMain");
             gm.SetActive(false);
             GameMain.instance = gm.AddComponent<GameMain>();
             GameObject managers = new GameObject("managers", typeof(SoundManager), typeof(ZhenDong), typeof(WebPrint),
-                typeof(goldManager), typeof(GravityManager), typeof(camera), typeof(EventSystem), typeof(CoroutineController));
+                typeof(goldManager), typeof(CoroutineController));
             lua = managers.AddComponent<LuaManager>();
             lua.DoFile("none");
             lua.DoSttring("told = '' local function rec(n) return function(a) told = told .. n .. ';' end end " +

@@ -12,11 +12,11 @@ namespace Game.Tests
         ball Scene()
         {
             TestEngine.Reset();
-            new GameObject("Main Camera", typeof(Camera)).tag = "MainCamera";
+            Start.Program.SceneObjects();
             GameObject gm = new GameObject("GameMain");
             gm.SetActive(false);
             GameMain.instance = gm.AddComponent<GameMain>();
-            GameObject managers = new GameObject("managers", typeof(SoundManager), typeof(ZhenDong), typeof(WebPrint), typeof(camera), typeof(backGround));
+            GameObject managers = new GameObject("managers", typeof(SoundManager), typeof(ZhenDong), typeof(WebPrint), typeof(backGround));
             lua = managers.AddComponent<LuaManager>();
             lua.DoFile("none");
             lua.DoSttring("told = '' local function rec(n) return function(a) told = told .. n .. ';' end end " +

@@ -7,17 +7,13 @@ namespace Game.Tests
 {
     public class LuaBridgeTests
     {
-        // LuaManager started on GameMain.lua, as the start's bundle hands it to GameLuaLoader.addLuaBin.
+        // LuaManager started on content/lua, packed as the start packs the Lua bundle for GameLuaLoader.addLuaBin.
         static LuaManager Boot()
         {
             TestEngine.Reset();
             LuaManager lm = new GameObject("LuaManager").AddComponent<LuaManager>();
             lm.SetEnumScript(EnumScript.IphoneLoad);
-            byte[] src = File.ReadAllBytes(Path.Combine(TestEngine.RepoRoot, "content", "lua", "GameMain.lua"));
-            MemoryStream ms = new MemoryStream();
-            BinaryWriter w = new BinaryWriter(ms);
-            w.Write(1); w.Write("GameMain"); w.Write(src.Length); w.Write(src);
-            new GameLuaLoader().addLuaBin(ms.ToArray());
+            new GameLuaLoader().addLuaBin(Start.Program.LuaBin(Path.Combine(TestEngine.RepoRoot, "content", "lua")));
             lm.LuaAddLoader();
             return lm;
         }
