@@ -10,7 +10,7 @@ public class AccountCheck : MonoBehaviour
     /// </summary>
     public static bool IsHandset(string str_handset)
     {
-        return Regex.IsMatch(str_handset, @"^[1]+\d{10}");
+        return Regex.IsMatch(str_handset, @"^[1]\d{10}$");
     }
 
     /// <summary>
@@ -35,12 +35,12 @@ public class AccountCheck : MonoBehaviour
             }
             else
             {
-                return true;
+                return len == 5 && Regex.IsMatch(userName, @"^([\u4e00-\u9fa5A-Za-z_0-9]{0,})$");
             }
         }
         else
         {
-            return true;
+            return Regex.IsMatch(userName, @"^([\u4e00-\u9fa5A-Za-z_0-9]{0,})$");
         }
     }
 
