@@ -35,7 +35,8 @@ public class AndroidUnityTools : MonoBehaviour
         LogUtil.debug(wifi);
 
 
-        aj.CallStatic("copyTextToClipboard", "123123123123123");
+        if (Debug.isDebugBuild)
+            aj.CallStatic("copyTextToClipboard", "123123123123123");
 
     }
 }
