@@ -687,7 +687,7 @@ public class ball : SingletonMono<ball>
             maskTween = null;
         }
         maskSprite.color = color;
-        maskSprite.DOFade(0, duration).SetEase(Ease.Linear);
+        maskTween = maskSprite.DOFade(0, duration).SetEase(Ease.Linear);
     }
 
     DG.Tweening.Tween maskTween;
@@ -701,7 +701,7 @@ public class ball : SingletonMono<ball>
             maskTween = null;
         }
         maskSprite.color = startColor;
-        maskSprite.DOColor(endColor, duration);
+        maskTween = maskSprite.DOColor(endColor, duration);
 
     }
 
