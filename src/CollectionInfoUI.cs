@@ -138,7 +138,6 @@ public class CollectionInfoUI : MonoBehaviour
                 CollectionUIScrollView.unCollectionLock(collectionItem.collectionID, false.ToString());
                 sure_btn.gameObject.SetActive(false);
                 sure_text.text = "播放";
-                icon_image.rectTransform.sizeDelta = icon_image.rectTransform.sizeDelta * 0.5f;
                 HippoManager.sendEvent("Select Collection", collectionItem.collectionID.ToString(), "Prop");
 
             }
@@ -158,6 +157,8 @@ public class CollectionInfoUI : MonoBehaviour
         icon_image.SetNativeSize();
         var offside = icon_image.rectTransform.sizeDelta.x / 125;
         icon_image.rectTransform.sizeDelta = icon_image.rectTransform.sizeDelta / offside;
+        if (!(collectionItem is FishCollection) && !(collectionItem is EffectCollection))
+            icon_image.rectTransform.sizeDelta = icon_image.rectTransform.sizeDelta * 0.5f;
 
     }
 
