@@ -41,9 +41,8 @@ public class CommonTool
     {
         DateTime dtStart = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
         long lTime = long.Parse(timeStamp);
-        // The parsed value is read as 100 ns ticks, not seconds, so "10000000" adds one second to
-        // the local epoch.
-        TimeSpan toNow = new TimeSpan(lTime);
+        // The parsed value is read as seconds, so "1" adds one second to the local epoch.
+        TimeSpan toNow = new TimeSpan(lTime * TimeSpan.TicksPerSecond);
         return dtStart.Add(toNow);
     }
 
