@@ -59,7 +59,7 @@ public class EffectDataSourceMgr : DataSource
         // Sorts ascending by collectionID.
         mItemDataList.Sort(delegate (CollectionItem x, CollectionItem y)
         {
-            return x.collectionID >= y.collectionID ? 1 : -1;
+            return x.collectionID > y.collectionID ? 1 : (x.collectionID < y.collectionID ? -1 : 0);
         });
         // Saves the item count minus one: 3 effects give 2, and none give -1.
         SetDataTotalCount(mItemDataList.Count - 1);
