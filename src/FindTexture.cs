@@ -8,8 +8,8 @@ public class FindTexture : MonoBehaviour
     public Texture texture = null;
     void Start()
     {
-        // The int overload takes a shader property ID as returned by Shader.PropertyToID, not a
-        // slot index.
-        material.SetTexture(4, texture);
+        // The int overload takes a shader property ID, not a slot index, so the ID of texture
+        // slot 4 is looked up first.
+        material.SetTexture(material.GetTexturePropertyNameIDs()[4], texture);
     }
 }

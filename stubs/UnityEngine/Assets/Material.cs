@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Material and Shader: a material holds its shader and property values; nothing renders.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -67,6 +68,9 @@ namespace UnityEngine
         // The shader's property list is unknown here: a property is there once it holds a value.
         public bool HasProperty(string name) => HasProperty(Shader.PropertyToID(name));
         public bool HasProperty(int nameID) => m_Values.ContainsKey(nameID);
+
+        // The texture properties that hold a texture, in the order they were first set.
+        public int[] GetTexturePropertyNameIDs() => m_Values.Where(v => v.Value is Texture).Select(v => v.Key).ToArray();
 
         T Get<T>(int id, T fallback) => m_Values.TryGetValue(id, out object v) && v is T t ? t : fallback;
     }
