@@ -68,7 +68,7 @@ using Object = UnityEngine.Object;
         objInfos.assets = new List<Object>();
         ePoolType = EPoolType.LoopCreate;
         //预先实例化几个
-        IEInitPool(InitObject , IEFinishAction);
+        SingletonMono<CoroutineController>.Instance.StartCoroutine(IEInitPool(InitObject , IEFinishAction));
     }
 
 
@@ -84,7 +84,7 @@ using Object = UnityEngine.Object;
             objInfos.parent = parent;
             objInfos.assets = new List<Object>();
             ePoolType = EPoolType.LimiCreate;
-            IEInitPool(InitObject , IEFinishAction);
+            SingletonMono<CoroutineController>.Instance.StartCoroutine(IEInitPool(InitObject , IEFinishAction));
         }
         else
         {
