@@ -8,7 +8,7 @@ public partial class GridAndLoop
     /// <summary>
     /// 刷新时的参照原点(与 Refresh 里的一致)
     /// </summary>
-    Vector3 Originpos = new Vector3(100000, 100000, 0f);
+    Vector3 Originpos = new Vector3(10000, 10000, 0f);
 
     /// <summary>
     /// 单元格宽(模板子物体 0 的宽)

@@ -140,7 +140,7 @@ public partial class GridAndLoop : MonoBehaviour {
             }
             else
             {
-                if (cullContent && item.localPosition==VecNoAction)
+                if (cullContent && !item.gameObject.activeSelf)
                 {
                     item.gameObject.SetActive(true);
                 }
@@ -153,12 +153,12 @@ public partial class GridAndLoop : MonoBehaviour {
 	{
 		Init ();
 
-		Vector3 Originpos = new Vector3 (100000, 100000, 0f);
+		Vector3 Originpos = new Vector3 (10000, 10000, 0f);
 		//在向上刷新时
 		while (target.position.y > vtop.y + cell_y)  
 		{
 			Transform item = transform.GetChild(0);
-			if(item.position != Originpos)
+			if(item.localPosition != Originpos)
 			{
                 RepositionUp(item, 1);
                 break;
@@ -166,7 +166,7 @@ public partial class GridAndLoop : MonoBehaviour {
 
 			for(int i = 1; i < transform.childCount; i++)
 			{
-				if(transform.GetChild(i).position != Originpos)
+				if(transform.GetChild(i).localPosition != Originpos)
 				{
 					item = transform.GetChild(i);
 					break;
@@ -178,14 +178,14 @@ public partial class GridAndLoop : MonoBehaviour {
 		while (target.position.y < vbottom.y - 0.5f * cell_y)  
 		{
 			Transform item = transform.GetChild(transform.childCount - 1);
-            if (item.position != Originpos)
+            if (item.localPosition != Originpos)
             {
                 RepositionDown(item, 1);
                 break;
             }
             for (int i = transform.childCount - 2; i >= 0; i--)
             {
-                if (transform.GetChild(i).position != Originpos)
+                if (transform.GetChild(i).localPosition != Originpos)
                 {
                     item = transform.GetChild(i);
                     break;
@@ -197,14 +197,14 @@ public partial class GridAndLoop : MonoBehaviour {
 		while (target.position.x > vright.x + 0.5f * cell_x)  
 		{
 			Transform item = transform.GetChild(0);
-			if(item.position != Originpos)
+			if(item.localPosition != Originpos)
 			{
 				RepositionRight(item,1);
                 break;
 			}
 			for (int i = 1; i < transform.childCount; i++) 
 			{
-				if (transform.GetChild (i).position != Originpos) 
+				if (transform.GetChild (i).localPosition != Originpos) 
 				{
 					item = transform.GetChild (i);
 					break;
@@ -216,14 +216,14 @@ public partial class GridAndLoop : MonoBehaviour {
 		while (target.position.x < vleft.x + 0.1f)  
 		{
 			Transform item = transform.GetChild(transform.childCount - 1);
-            if (item.position != Originpos)
+            if (item.localPosition != Originpos)
             {
                 RepositionLeft(item, 1);
                 break;
             }
             for (int i = transform.childCount - 2; i >= 0; i--)
             {
-                if (transform.GetChild(i).position != Originpos)
+                if (transform.GetChild(i).localPosition != Originpos)
                 {
                     item = transform.GetChild(i);
                     break;
@@ -287,11 +287,11 @@ public partial class GridAndLoop : MonoBehaviour {
 				for (int i = minIndex * cell_y + 1; i < minIndex * cell_y + cell_y + 1; i++)
 				{
 					Transform item = transform.GetChild(i - minIndex * cell_y - 1);
-					if(item.position != new Vector3(10000, 10000, 0))
+					if(item.localPosition != new Vector3(10000, 10000, 0))
 					{
 						item.localPosition = HorizontalDeal(i, item.localPosition);
 						item.name = i.ToString();
-						onInitializeItem(item.gameObject, i);
+						if (onInitializeItem != null) onInitializeItem(item.gameObject, i);
 					}
 					else
 					{
@@ -354,10 +354,10 @@ public partial class GridAndLoop : MonoBehaviour {
 					for (int i = minIndex * cell_x + 1; i < minIndex * cell_x + cell_x + 1; i++) {
 
                         Transform item = transform.GetChild(i - minIndex * cell_x - 1);
-						if (item.position != new Vector3 (10000, 10000, 0)) {
+						if (item.localPosition != new Vector3 (10000, 10000, 0)) {
 							item.localPosition = VerticalDeal (i, item.localPosition);
 							item.name = i.ToString ();
-							onInitializeItem (item.gameObject, i);
+							if (onInitializeItem != null) onInitializeItem (item.gameObject, i);
 						} else {
 							cell_index = i - minIndex * cell_x - 1;
 						}
@@ -416,11 +416,11 @@ public partial class GridAndLoop : MonoBehaviour {
                 for (int i = (maxIndex - 1) * cell_y + 1; i < (maxIndex - 1) * cell_y + 1 + cell_y; i++)
                 {
                     Transform item = transform.GetChild(i - (maxIndex - 1) * cell_y - 1);
-                    if (item.position != new Vector3(10000, 10000, 0))
+                    if (item.localPosition != new Vector3(10000, 10000, 0))
                     {
                         item.localPosition = HorizontalDeal(i, item.localPosition);
                         item.name = i.ToString();
-                        onInitializeItem(item.gameObject, i);
+                        if (onInitializeItem != null) onInitializeItem(item.gameObject, i);
                     }
                     else
                     {
@@ -499,14 +499,14 @@ public partial class GridAndLoop : MonoBehaviour {
                     {
                         Debug.Log("重置顺序：" + ((maxIndex - 1) * cell_x + 1).ToString());
                         Transform item = transform.GetChild(i - (maxIndex - 1) * cell_x - 1);
-                        if (item.position != new Vector3(10000, 10000, 0))
+                        if (item.localPosition != new Vector3(10000, 10000, 0))
                         {
                             item.localPosition = VerticalDeal(i, item.localPosition);
                             item.name = i.ToString();
 
                             Debug.Log("回调 i:" + i);
 
-                            onInitializeItem(item.gameObject, i);
+                            if (onInitializeItem != null) onInitializeItem(item.gameObject, i);
 
                             Debug.Log("放入队尾结束 i:" + i);
                         }
@@ -577,7 +577,7 @@ public partial class GridAndLoop : MonoBehaviour {
 
 		if(cell_index == 0)
 		{
-			if(pretrans.position.x == outScreen.x || pretrans.position.y == outScreen.y)
+			if(pretrans.localPosition.x == outScreen.x || pretrans.localPosition.y == outScreen.y)
 			{
 				trans.localPosition = nowtrans.localPosition + new Vector3(-1, 0, 0)*(-(int)arrangeType)*(cell_y - 1) * arrangeType.GetSize();
 			}
@@ -634,7 +634,7 @@ public partial class GridAndLoop : MonoBehaviour {
         }
         if (cell_index == 0)
         {
-            if (pretrans.position.x == outScreen.x || pretrans.position.y == outScreen.y)
+            if (pretrans.localPosition.x == outScreen.x || pretrans.localPosition.y == outScreen.y)
             {
                 trans.localPosition = nowtrans.localPosition + new Vector3(1, 0, 0) * ((int)arrangeType) * (cell_y - 1) * arrangeType.GetSize();
             }
@@ -695,7 +695,7 @@ public partial class GridAndLoop : MonoBehaviour {
         }
         if (cell_index == 0)
 		{
-			if(pretrans.position.x == outScreen.x || pretrans.position.y == outScreen.y)
+			if(pretrans.localPosition.x == outScreen.x || pretrans.localPosition.y == outScreen.y)
 			{
 				trans.localPosition = nowtrans.localPosition + new Vector3(0, 1, 0)*((int)arrangeType) * (cell_x - 1) * arrangeType.GetSize();
 			}
@@ -753,7 +753,7 @@ public partial class GridAndLoop : MonoBehaviour {
         }
         if (cell_index == 0)
         {
-            if (pretrans.position.x == outScreen.x || pretrans.position.y == outScreen.y)
+            if (pretrans.localPosition.x == outScreen.x || pretrans.localPosition.y == outScreen.y)
             {
                 trans1.localPosition = nowtrans.localPosition + new Vector3(0, 1, 0) * ((int)arrangeType) * (cell_x - 1) * arrangeType.GetSize();
             }
@@ -788,8 +788,8 @@ public partial class GridAndLoop : MonoBehaviour {
     Vector2 ConstraintDeal(int tmp, Vector2 originVec, int pivot)
     {
         pivot = Mathf.Max(1, pivot);
-        int Y = tmp % pivot == 0 ? (int)(tmp / pivot - minIndex - 1) * (int)arrangeType * TexHeight : (int)(tmp / pivot - minIndex) * (int)arrangeType * TexHeight;
-        int X = (tmp - 1) % pivot * (-1) * (int)arrangeType * TexWidth;
+        int Y = tmp % pivot == 0 ? (int)(tmp / pivot - minIndex - 1) * (int)ArrangeType.Vertical * TexHeight : (int)(tmp / pivot - minIndex) * (int)ArrangeType.Vertical * TexHeight;
+        int X = (tmp - 1) % pivot * (-1) * (int)ArrangeType.Vertical * TexWidth;
         Vector2 posVec = originVec + new Vector2(X, Y);
         return posVec;
     }
