@@ -180,8 +180,8 @@ public class HippoSDKDispatcher : MonoBehaviour, ATSDKInitListener
   public void loadVideo() => this.StartCoroutine(this.IE_loadVideo());
 
   /// <summary>
-  /// The listener is created and registered once, on the first load. All flags except the load-fail
-  /// flag are cleared before each load, so events from the previous ad do not reach the next
+  /// The listener is created and registered once, on the first load. All flags are cleared before
+  /// each load, so events from the previous ad do not reach the next
   /// requester.
   /// </summary>
   public IEnumerator IE_loadVideo()
@@ -195,6 +195,7 @@ public class HippoSDKDispatcher : MonoBehaviour, ATSDKInitListener
     }
     this.callbackListener._onReward = (string) null;
     this.callbackListener._onRewardedVideoAdLoaded = (string) null;
+    this.callbackListener._onRewardedVideoAdLoadFail = (string) null;
     this.callbackListener._onRewardedVideoAdPlayClicked = (string) null;
     this.callbackListener._onRewardedVideoAdPlayClosed = (string) null;
     this.callbackListener._onRewardedVideoAdPlayEnd = (string) null;
