@@ -118,6 +118,6 @@ public class HttpEasePost : SingletonMono<HttpEasePost>
             isConnect = true;
             oldUrl = string.Empty;
         }
-        
+        www.Dispose();
     }
 }
