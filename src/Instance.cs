@@ -546,7 +546,7 @@ public class Instance
 
     public void SetMatrix(Matrix4x4 matrix)
     {
-        this.mTempPos.Set(matrix.m11, matrix.m12, matrix.m13);
+        this.mTempPos.Set(matrix.m03, matrix.m13, matrix.m23);
         this.mTransform.position = this.mTempPos;
         this.mTempPos.Set(matrix.m00, matrix.m11, matrix.m22);
         this.mTransform.localScale = this.mTempPos;
@@ -563,6 +563,9 @@ public class Instance
         mCharacterController = null;
         mBones = null;
         mAnimation = null;
+        mAnimator = null;
+        m_billboardTrans = null;
+        mAvatarTransform = null;
         return gameObject;
     }
 
