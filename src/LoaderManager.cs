@@ -59,6 +59,11 @@ public class LoaderManager
     public ResourceInfo load(string resId, Action<ResourceInfo>complete, int loadLevel)
     {
         ResourceInfo resourceInfo = ResourceManager.getInfoById(resId);
+        if (resourceInfo == null)
+        {
+            LogUtil.error("没有找到" + resId + "文件");
+            return null;
+        }
         loadInfo(resourceInfo, complete, null, loadLevel);
 
         return resourceInfo;
@@ -197,15 +202,20 @@ public class LoaderManager
             if (info != null)
             {
                 _completeCaller.call(info.id, info);
-                _completeCaller.removeAllCall(info.id);
-                _errorCaller.removeAllCall(info.id);
             }
         }
-        catch (Exception)
+        catch (Exception e)
         {
+            LogUtil.error(e.ToString());
         }
         finally
         {
+            if (info != null)
+            {
+                _completeCaller.removeAllCall(info.id);
+                _errorCaller.removeAllCall(info.id);
+            }
+            loaders.Remove(loader);
             loader.dispose();
             loadNext();
         }
@@ -225,6 +235,7 @@ public class LoaderManager
             _errorCaller.removeAllCall(loader._resourceInfo.id);
         }
         LogUtil.error( loader._url + "资源加载错误" + text);
+        loaders.Remove(loader);
         loader.dispose();
         loadNext();
     }

@@ -70,7 +70,7 @@ namespace Game.Tests
             Assert.True(ResourceManager.getInfoById("q4" + t).isLoading && loaded.Count == 0);
             Until(() => loaded.Count == 4);
             manager.maxQueue = 10;
-            Assert.Equal(started + 4, manager.loaders.Count);
+            Assert.Equal(started, manager.loaders.Count);   // each finished loader has left the list
         }
 
         [Fact]
@@ -84,6 +84,7 @@ namespace Game.Tests
             LoaderManager.instance().load("m" + t, info => second = info, 1);
             Assert.Same(first, second);   // at once, without a frame
             Assert.Equal(1, second.getReference());
+            Assert.Null(LoaderManager.instance().load("unregistered" + t, info => { }, 1));
         }
 
         [Fact]
