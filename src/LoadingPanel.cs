@@ -147,7 +147,7 @@ public class LoadingPanel : MonoBehaviour
                     LogUtil.error("拷贝完成");
                     yield return new WaitForEndOfFrame();
                     LogUtil.debug("本地复制完成！");
-                    System.IO.File.Create(successfilesPath);
+                    System.IO.File.Create(successfilesPath).Close();
                     StartCoroutine("CheckUpdateHotData");
 
                     StartCoroutine("queding");
@@ -197,7 +197,7 @@ public class LoadingPanel : MonoBehaviour
                     {
                         LogUtil.error("拷贝完成");
                         LogUtil.debug("本地复制完成！");
-                        System.IO.File.Create(successfilesPath);
+                        System.IO.File.Create(successfilesPath).Close();
                         StartCoroutine("CheckUpdateHotData");
 
                         StartCoroutine("queding");
@@ -218,6 +218,15 @@ public class LoadingPanel : MonoBehaviour
                 string localMd5 = getFileMd5(_persistentDataPath);
                 if (md5 == localMd5)
                 {
+                    ShowCopyRate(i, lines.Length);
+                    if (i == lines.Length - 1)
+                    {
+                        LogUtil.debug("本地复制完成！");
+                        System.IO.File.Create(successfilesPath).Close();
+                        StartCoroutine("CheckUpdateHotData");
+
+                        StartCoroutine("queding");
+                    }
                     continue;
                 }
                 else
@@ -248,7 +257,7 @@ public class LoadingPanel : MonoBehaviour
                         {
                             LogUtil.error("拷贝完成");
                             LogUtil.debug("本地复制完成！");
-                            System.IO.File.Create(successfilesPath);
+                            System.IO.File.Create(successfilesPath).Close();
                             StartCoroutine("CheckUpdateHotData");
 
                             StartCoroutine("queding");
@@ -381,6 +390,7 @@ public class LoadingPanel : MonoBehaviour
 
                 string temUrl = GameContext.baseAssetURL + fileName;
                 LogUtil.debug("~~~~~~~~~~main_33:文件下载路径："+ temUrl);
+                www.Dispose();
                 www = new WWW(temUrl);
 
                 yield return www;
@@ -419,12 +429,26 @@ public class LoadingPanel : MonoBehaviour
                 string localMd5 = getFileMd5(localFile);
                 if (md5 == localMd5)
                 {
+                    ShowRate(i, lines.Length);
+                    if (i == lines.Length - 1)
+                    {
+                        File.WriteAllBytes(downloadPath + "/files.txt", filesBytes);
+                        CancelInvoke("StopStartUpdateHotData");
+                        LogUtil.debug("更新完成，可以开始游戏了！");
+
+                        Dispatcher.dispatchEvent(EventName.InitResourseConfig);
+                        www.Dispose();
+                        yield return new WaitForSeconds(0.3f);
+                        isOverUpdateAB = true;
+                        yield break;
+                    }
                     continue;
                 }
                 else
                 {
                     File.Delete(localFile);
                     string temUrl = GameContext.baseAssetURL + fileName;
+                    www.Dispose();
                     www = new WWW(temUrl);
                     LogUtil.debug("~~~~~~~~~~main_34:文件存在下载路径：" + temUrl);
                     yield return www;
@@ -523,10 +547,12 @@ public class LoadingPanel : MonoBehaviour
 
     static string getFileMd5(string filePath)
     {
-        FileStream sourceFile = new FileStream(filePath, System.IO.FileMode.Open);
-        System.Security.Cryptography.MD5 md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
-        byte[] result = md5.ComputeHash(sourceFile);
-        sourceFile.Close();
+        byte[] result;
+        using (FileStream sourceFile = new FileStream(filePath, System.IO.FileMode.Open))
+        using (System.Security.Cryptography.MD5 md5 = new System.Security.Cryptography.MD5CryptoServiceProvider())
+        {
+            result = md5.ComputeHash(sourceFile);
+        }
         StringBuilder sb = new StringBuilder();
         for (int i = 0; i < result.Length; i++)
         {
