@@ -63,6 +63,10 @@ public class LuaBaseUI : BaseUI
 
     void Update()
     {
+        if (UpAction != null)
+        {
+            UpAction(gameObject);
+        }
         if (Time.time - lastGCTime > GCInterval)
         {
             LuaManager.Instance.luaEnv.Tick();

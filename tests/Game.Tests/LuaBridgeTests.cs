@@ -111,13 +111,14 @@ namespace Game.Tests
             lm.DoSttring(@"Shop = {log = ''}
                 function Shop.Awake(args) Shop.log = Shop.log .. 'A' .. args[0].name end
                 function Shop.Start(args) Shop.log = Shop.log .. 'S' end
+                function Shop.Update(go) if not Shop.u then Shop.u = true Shop.log = Shop.log .. 'U' .. go.name end end
                 function Shop.OnDestroy(args) Shop.log = Shop.log .. 'D' end");
             GameObject ui = new GameObject("Shop");
             ui.AddComponent<LuaBaseUI>();
             TestEngine.Frames(2);
             Object.Destroy(ui);
             TestEngine.Frames(1);
-            Assert.Equal("AShopSD", lm.GetLuaVariable<string>("Shop.log"));
+            Assert.Equal("AShopSUShopD", lm.GetLuaVariable<string>("Shop.log"));
             Assert.Null(Singleton<AdapterPublicSubscribeSystem>.Instance.Get("Shop", "Lua"));
         }
 
