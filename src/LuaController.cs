@@ -331,9 +331,11 @@ public class LuaController : Controller
             {
                 LogUtil.debug("error is :" + www.error);
                 LogUtil.debug("没有加载到图片");
+                www.Dispose();
                 yield break;
             }
             Texture2D tex = www.texture;
+            www.Dispose();
             byte[] b = tex.EncodeToPNG();
             // Uses the full texture with a bottom-left pivot (0,0); a 256x128 download gives a
             // 256x128 sprite anchored at its corner.
@@ -745,6 +747,7 @@ public class LuaController : Controller
             _info.isLoaded = false;
             _info.isLoading = false;
             _info.assetBundle.Unload(false);
+            LoadTexture3Budle.Remove(name);
 
         }
     }
