@@ -333,7 +333,7 @@ public class LuaHelper
 			{
 				return 20;
 			}
-			if ((chrasc >= 52980) && (chrasc <= 53640))
+			if ((chrasc >= 52980) && (chrasc <= 53688))
 			{
 				return 21;
 			}
