@@ -110,7 +110,7 @@ public class LuaPublicSubscribeSystem : PublicSubscribeSystem
             List<object> delegates = listeners_[ev_name];
             if (delegates != null)
             {
-                foreach (var subscriber in delegates)
+                foreach (var subscriber in delegates.ToArray())
                 {
                     LuaManager.Instance.CallFunction("PublicSubscribeSystem.Acceptor", subscriber, parameters);
                 }
