@@ -43,6 +43,7 @@ public class Map : SingletonMono<Map>
             ballParent = DisplayUtil.FindChild(gameObject, "ballParent").transform;
             ballObj.transform.SetParent(ballParent);
             ballObj.transform.position = ballParent.transform.position;
+            ballScale = SingletonMono<ball>.Instance.transform.localScale;
             if (!SingletonMono<LoadLevel>.Instance)
             {
                 return;
