@@ -69,6 +69,10 @@ public class MapGeneration :SingletonMono<MapGeneration>
                     levelCount++;
                 });
             }
+            else
+            {
+                levelCount++;
+            }
         }
         while (levelCount != Levelexts.Length)
         {
@@ -242,7 +246,7 @@ public class MapGeneration :SingletonMono<MapGeneration>
             //清空关卡的数据
             levelInfos.Clear();
             TextAsset textAsset = GetTextAsset(levelIndex);
-            string[] configStrs = textAsset.text.Split('\n');
+            string[] configStrs = textAsset.text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string configStr in configStrs)
             {
                 mapConfig mc = JsonUtility.FromJson<mapConfig>(configStr);
@@ -399,7 +403,7 @@ public class MapGeneration :SingletonMono<MapGeneration>
                 {
                     string [] s = reviveConfig.path.Split('/');
                     string name = s[s.Length - 1];
-                    string parentPath = reviveConfig.path.Replace(name, string.Empty);
+                    string parentPath = reviveConfig.path.Substring(0, reviveConfig.path.Length - name.Length);
                     GameObject parent = DisplayUtil.FindChild(go,parentPath);
                     Revive script = GetOrAddComponent<Revive>(GameObject.Instantiate(find(!name.Contains("resetPos")? name : "resetPos"), parent.transform));
                     script.DeSerialization(reviveConfig);
