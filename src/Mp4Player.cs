@@ -85,12 +85,19 @@ public class Mp4Player : SingletonMono<Mp4Player>
             while (!www.isDone)
                 yield return null;
             Debug.Log(downloadPath);
+            if (!string.IsNullOrEmpty(www.error))
+            {
+                Debug.Log(www.error);
+                www.Dispose();
+                yield break;
+            }
             Debug.Log("下载完成 大小是: " + www.bytes.Length);
             Debug.Log("正在存储文件到: " + fullPath);
 
             // The file did not exist a moment ago, so OpenOrCreate starts it empty.
             using (FileStream fs = new FileStream(fullPath, FileMode.OpenOrCreate))
                 fs.Write(www.bytes, 0, www.bytes.Length);
+            www.Dispose();
 
             Debug.Log("下载完毕.");
             yield return new WaitForSeconds(.5f);
