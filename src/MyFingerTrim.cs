@@ -176,7 +176,7 @@ public class MyFingerTrim : MonoBehaviour, IPointerDownHandler, IPointerUpHandle
             //记录上一次滑动的位置
             temp = GameSlider.value;
             transform.parent.GetComponent<Image>().DOFade(0, 0.3f).SetEase(Ease.Linear).OnComplete(ObjShow);
-            gameObject.GetComponent<Image>().DOFade(0, 0.3f).SetEase(Ease.Linear).OnComplete(ObjShow);
+            gameObject.GetComponent<Image>().DOFade(0, 0.3f).SetEase(Ease.Linear);
         }
         //判断是否擦完
         if (GameSlider.value == 1)
