@@ -172,6 +172,7 @@ public class ObjectPool : MonoBehaviour, IClear, IContains, IDestroyPool, IGetOb
             if (dicPool.TryGetValue(t.name, out pool))
             {
                 pool.RetrunObject(t);
+                return true;
             }
         }
         return false;
