@@ -18,7 +18,10 @@ public class PelvoNexSDK : SingletonMono<PelvoNexSDK>
     {
         base.Awake();
         // The native bridge object is created before both init calls because they call through it.
-        androidObject = new AndroidJavaObject("com.sysalin.xianyufanshen.XianYuMainActivity");
+        if (Application.platform == RuntimePlatform.Android)
+        {
+            androidObject = new AndroidJavaObject("com.sysalin.xianyufanshen.XianYuMainActivity");
+        }
         InitMiSDK();
         InitdAd();
     }
