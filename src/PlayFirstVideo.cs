@@ -19,6 +19,9 @@ public class PlayFirstVideo : SingletonMono<PlayFirstVideo>
     //当前显示图片下标
     private int _NowImageIndex;
 
+    //是否已开始跳过
+    private bool _IsJumping;
+
     //完成播放视频时的回调
     public UnityAction _CompleteCallBack;
 
@@ -93,6 +96,11 @@ public class PlayFirstVideo : SingletonMono<PlayFirstVideo>
     /// </summary>
     public void ClickJump()
     {
+        if (_IsJumping)
+        {
+            return;
+        }
+        _IsJumping = true;
         // The callback runs before the objects are destroyed, in the same completion step after
         // the 1 s group fade.
         _group.DOFade(0, 1).OnComplete(() => {
