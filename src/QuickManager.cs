@@ -94,6 +94,7 @@ public class QuickManager : QuickSDKListener
 	public override void onSwitchAccountSuccess(UserInfo userInfo)
 	{
 		showLog ("Quick", "切换账号成功的回调UID:" + userInfo.uid);
+        LuaManager.Instance.CallFunction("GameHelper.QuickLogin", userInfo.token, QuickSDK.getInstance().channelType(), userInfo.uid);
 	}
 
     public void onLogin()
@@ -121,7 +122,12 @@ public class QuickManager : QuickSDKListener
 
     private void setButtonState(bool logining)
     {
-        var button = GameObject.Find("EnterLogin").GetComponent<Button>();
+        var enterLogin = GameObject.Find("EnterLogin");
+        if (enterLogin == null)
+        {
+            return;
+        }
+        var button = enterLogin.GetComponent<Button>();
         button.interactable = !logining;
         DisplayUtil.GetChild(button.gameObject, "Text", true).GetComponent<Text>().text = logining ? "登陆中" : "登陆";
     }
