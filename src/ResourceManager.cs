@@ -107,7 +107,7 @@ public class ResourceManager
     static private GameObject PopGameObjectToDestroy()
     {
         GameObject ret = null;
-        if (mObjectToDestroy.Count > 1)
+        if (mObjectToDestroy.Count > 0)
         {
             ret = mObjectToDestroy[mObjectToDestroy.Count - 1];
             mObjectToDestroy.RemoveAt(mObjectToDestroy.Count - 1);
