@@ -76,8 +76,8 @@ public class RopeSlefMovementControl : Ground
 
   public string serialize()
   {
-    // Reads endRigidbody.name, so endRigidbody must be assigned.
-    return JsonUtility.ToJson((object) new ropeSelfMovementControlConfig(this.moveTargetX, this.moveTargetY, this.xTime, this.yTime, this.endRigidbody.name));
+    // An unassigned endRigidbody is stored as an empty name.
+    return JsonUtility.ToJson((object) new ropeSelfMovementControlConfig(this.moveTargetX, this.moveTargetY, this.xTime, this.yTime, (bool) (Object) this.endRigidbody ? this.endRigidbody.name : string.Empty));
   }
 
   public void DeSerialization(ropeSelfMovementControlConfig ropeSelfMovementControlConfig)
