@@ -89,6 +89,7 @@ public class ScreenShot : MonoBehaviour {
         // texture does not change what is written.
         var imagebytes = tex.EncodeToJPG(30);
         tex.Compress(true);
+        Destroy(tex);
         Debug.Log(String.Format("截屏了一张图片" + "1111111111111111:"));
         File.WriteAllBytes(path, imagebytes);
 
