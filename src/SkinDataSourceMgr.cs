@@ -53,7 +53,7 @@ public class SkinDataSourceMgr : DataSource
         // Orders items by ascending collectionID.
         mItemDataList.Sort(delegate (CollectionItem x, CollectionItem y)
         {
-            return x.collectionID >= y.collectionID ? 1 : -1;
+            return x.collectionID.CompareTo(y.collectionID);
         });
         // Stores one less than the item count: 5 items give 4, and an empty list gives -1.
         SetDataTotalCount(mItemDataList.Count - 1);
