@@ -140,7 +140,8 @@ public class SkinItem : MonoBehaviour
         tips.sizeDelta = new Vector2(101.4f, 113.4f);
         iconImgRect.sizeDelta = new Vector2(102f, 102f);
 
-        user.gameObject.SetActive(CollectionUIScrollView.isUsingSkip(fishCollection.collectionID));
+        EffectCollection effect = fishCollection as EffectCollection;
+        user.gameObject.SetActive(effect != null ? effect.isUsing() : CollectionUIScrollView.isUsingSkip(fishCollection.collectionID));
     }
 
     void PressedStatus()
@@ -231,7 +232,7 @@ public class SkinItem : MonoBehaviour
             
             iconImg.sprite = SingletonMono<MapGeneration>.Instance.getFishSprite(itemData.collectionPath);
 
-            if (CollectionUIScrollView.isUsingSkip(itemData.collectionID))
+            if (itemData.isUsing())
             {
                 user.gameObject.SetActive(true);
                 PressedStatus();

@@ -198,6 +198,8 @@ namespace Game.Tests
             Click(sure);
             Assert.Equal(4002, PlayerPrefs.GetInt("UseingEffectKey"));
             Assert.True(GameObject.Find("4001_tuowei") != null);
+            SkinLeftToRight.instance.RefreshAll();   // as after an unlock
+            Assert.True(content.GetComponentsInChildren<SkinItem>()[0].transform.Find("Lock/User").gameObject.activeSelf);
         }
 
         [Fact]
