@@ -206,7 +206,7 @@ public class SkinScrollView : SingletonMono<SkinScrollView>, IBeginDragHandler, 
         endDragPointer = eventData.position;
 
         float space = beginDragPointer.x - endDragPointer.x;
-        int indexRes = 0;
+        int indexRes = -1;
         if (space > 100)
         {
             Debug.LogError("向右");
@@ -218,7 +218,10 @@ public class SkinScrollView : SingletonMono<SkinScrollView>, IBeginDragHandler, 
             indexRes = page.LeftPage();
         }
 
-        setIsOn(indexRes);
+        if (indexRes >= 0)
+        {
+            setIsOn(indexRes);
+        }
     }
 
 
