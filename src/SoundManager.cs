@@ -303,6 +303,8 @@ public class SoundManager : MonoBehaviour
                 if (mAudioClip != null)
                 {
                     audioStatus = AudioStatus.Playing;
+                    if (mSceneAudioSource.clip != null)
+                        Destroy(mSceneAudioSource.clip);
                     mSceneAudioSource.clip = mAudioClip;
                     mAudioClip = null;
                     PlaySceneMusic();
@@ -455,6 +457,8 @@ public class SoundManager : MonoBehaviour
         AssetBundleInfo info = _info as AssetBundleInfo;
         if (info != null)
         {
+            if (!string.Equals(info.id, CurrentMusicName, StringComparison.OrdinalIgnoreCase))
+                return;
             AudioClip audioClip = info.assetBundle.LoadAsset<AudioClip>(info.id);
             if (audioClip != null && mSceneAudioSource != null)
             {
@@ -639,14 +643,18 @@ public class SoundManager : MonoBehaviour
         {
             string oldMusic = CurrentMusicName;
             PlayMusic(name);
-            if (mAudioClip != null && mAudioClip.length > 0)
+            while (audioStatus == AudioStatus.Loading && CurrentMusicName == name)
+                yield return null;
+            AudioClip shotClip = mAudioClip != null ? mAudioClip : mSceneAudioSource.clip;
+            if (CurrentMusicName == name && shotClip != null && shotClip.length > 0)
             {
+                float shotLength = shotClip.length;
                 playingMusic = true;
                 if (beforAction != null)
                 {
                     beforAction();
                 }
-                yield return new WaitForSeconds(mAudioClip.length);
+                yield return new WaitForSeconds(shotLength);
                 PlayMusic(oldMusic);
                 if (afterAction != null)
                 {

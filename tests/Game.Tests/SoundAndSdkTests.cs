@@ -66,6 +66,11 @@ namespace Game.Tests
             Until(() => sound.mSceneAudioSource.clip != null);
             Assert.Equal("bgm1(Clone)", sound.mSceneAudioSource.clip.name);
             sound.PlayMusic("bgm2");
+            sound.PlayMusic("bgm1");   // back before bgm2 has loaded: bgm1's bundle is in memory
+            Until(() => ResourceManager.getInfoById("bgm2").isLoaded);
+            TestEngine.Frames(2);
+            Assert.Equal("bgm1(Clone)", sound.mSceneAudioSource.clip.name);
+            sound.PlayMusic("bgm2");
             Until(() => sound.mSceneAudioSource.clip.name == "bgm2(Clone)");
             Assert.Equal("bgm2", sound.CurrentMusicName);
         }
