@@ -159,6 +159,7 @@ public class SoundManager__ : MonoBehaviour
         if (audioClip == null) return;
         Main_Music.clip = audioClip;
         Main_Music.volume = MusicVolume;
+        Main_Music.loop = isloop;
         StartCoroutine(Playdeley());
 
     }
