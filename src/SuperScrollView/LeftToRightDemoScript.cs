@@ -74,11 +74,11 @@ namespace SuperScrollView
 				int oldIndex = index;
 				index--;
 
-				LuaManager.Instance.CallFunction("CollectionUIModule.SetDiary_image", index);
-				// Keeps index between the lowest ready item and mTotalDataCount. Example: at 0
+				// Keeps index between the lowest ready item and mTotalDataCount, the last index. At 0
 				// with a minimum of 0, a left click gives -1, which clamps back to 0, so the panel
 				// stays put.
 				index = Mathf.Clamp(index, mLoopListView.mCurReadyMinItemIndex, DataSourceMgr.Get.mTotalDataCount);
+				LuaManager.Instance.CallFunction("CollectionUIModule.SetDiary_image", index);
 
 
 				if (oldIndex != index) {
@@ -102,8 +102,8 @@ namespace SuperScrollView
 				int oldIndex = index;
 				index++;
 
-				LuaManager.Instance.CallFunction("CollectionUIModule.SetDiary_image", index);
 				index = Mathf.Clamp(index, mLoopListView.mCurReadyMinItemIndex, DataSourceMgr.Get.mTotalDataCount);
+				LuaManager.Instance.CallFunction("CollectionUIModule.SetDiary_image", index);
 
 				if (oldIndex != index) {
 					mLoopListView.MovePanelToItemIndex(index, 0);
