@@ -15,8 +15,8 @@ public class TriggerMoveUp : Ground, ITrigger
 
     public void DoTrigger()
     {
-        // The target adds moveYVla to this object's own local Y.
-        transform.parent.DOLocalMoveY(transform.localPosition.y + moveYVla, moveTime);
+        // The target adds moveYVla to the parent's own local Y.
+        transform.parent.DOLocalMoveY(transform.parent.localPosition.y + moveYVla, moveTime);
 
     }
 
