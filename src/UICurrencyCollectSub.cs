@@ -77,7 +77,8 @@ public class UICurrencyCollectSub
     }
 
     /// <summary>
-    /// Destroys the icons of the previous burst.
+    /// Destroys the icons and parent of the previous burst. Its coroutine ended with it, or stopped
+    /// when the host was disabled, so no burst is playing afterwards.
     /// </summary>
     public void Clean()
     {
@@ -87,6 +88,11 @@ public class UICurrencyCollectSub
         }
 
         objs.Clear();
+        if (parentOfCurrency)
+        {
+            Object.Destroy(parentOfCurrency.gameObject);
+        }
+        ani = null;
     }
 
     public void BoombToCollectCurrency(int count, Vector3 here, Vector3 to, UICurrencyCollect uICurrencyCollect)

@@ -270,6 +270,13 @@ namespace Game.Tests
             }
             Assert.True(parent == null);
             Assert.True(far < 1f);
+
+            coins.BoombToCollectCurrency(5, Vector3.zero, counter.position);
+            host.SetActive(false);   // the screen closes mid-burst, which stops its coroutine
+            host.SetActive(true);
+            coins.BoombToCollectCurrency(5, Vector3.zero, counter.position);
+            TestEngine.Frames(1);
+            Assert.Equal(5, host.transform.Find("parentOfCurrency").childCount);
         }
 
         [Fact]
