@@ -13,7 +13,7 @@ public class UILoadUIModule : BaseUI
 
         // 240 degrees every 0.4 s, incremental and linear, gives a steady 600 degrees per second
         // spin. It is built once here and only paused or played afterwards.
-        tweer = LoadingImage.DOLocalRotate(new Vector3(0, 0, 240), 0.4f, RotateMode.Fast).SetEase(Ease.Linear).SetLoops(-1, LoopType.Incremental);
+        tweer = LoadingImage.DOLocalRotate(new Vector3(0, 0, 240), 0.4f, RotateMode.FastBeyond360).SetEase(Ease.Linear).SetLoops(-1, LoopType.Incremental);
     }
 
     protected override void SetUI(object[] uiParams)
