@@ -101,7 +101,7 @@ public class UILoadingModule : BaseUI
 				//提示下载速度
 				string sp = calInterSpeed(loadingData - tempLoadingData);
 
-				if (sp == "0B/S")
+				if (sp == "0.0B/S")
 				{
 					zeroCount++;
 				}
@@ -192,7 +192,7 @@ public class UILoadingModule : BaseUI
 						    LogUtil.error("拷贝完成" );
 						    yield return new WaitForEndOfFrame();
 							LogUtil.debug("本地复制完成！");
-						    File.Create(successfilesPath);
+						    File.Create(successfilesPath).Close();
 						    StartCoroutine("CheckUpdateHotData");
 						    StartCoroutine("queding");
 					    }
@@ -236,7 +236,7 @@ public class UILoadingModule : BaseUI
 							    {
 								    LogUtil.error("拷贝完成" );
 									LogUtil.debug("本地复制完成！");
-								    File.Create(successfilesPath);
+								    File.Create(successfilesPath).Close();
 								    StartCoroutine("CheckUpdateHotData");
 								    StartCoroutine("queding");
 								    
@@ -279,7 +279,7 @@ public class UILoadingModule : BaseUI
 								    {
 									    LogUtil.error("拷贝完成" );
 									    LogUtil.debug("本地复制完成！");
-									    File.Create(successfilesPath);
+									    File.Create(successfilesPath).Close();
 									    StartCoroutine("CheckUpdateHotData");
 									    StartCoroutine("queding");
 								    }
@@ -443,6 +443,7 @@ public class UILoadingModule : BaseUI
 						Directory.CreateDirectory(dir);
 						string temUrl = GameContext.baseAssetURL + fileName;
 						LogUtil.debug("~~~~~~~~~~main_33:文件下载路径：" + temUrl);
+						www.Dispose();
 						www = new WWW(temUrl);
 						yield return www;
 						if (www.error != null)
@@ -478,6 +479,7 @@ public class UILoadingModule : BaseUI
 							loadAsset = loadAsset + int.Parse(kv[2]);
 							File.Delete(localFile);
 							string temUrl = GameContext.baseAssetURL + fileName;
+							www.Dispose();
 							www = new WWW(temUrl);
 							LogUtil.debug("~~~~~~~~~~main_34:文件存在下载路径：" + temUrl);
 							yield return www;
@@ -616,7 +618,7 @@ public class UILoadingModule : BaseUI
 				byte[] filesBytes = wwwL.bytes;
 				string filesText = wwwL.text;
 				string[] lines = filesText.Split('\n');
-				long allHotAsset = checkUpdatecapaCity(lines, _urlLoad);
+				long allHotAsset = checkUpdatecapaCity(lines, downloadPath);
 				long loadAsset = 0;
 				for (int i = 0; i < lines.Length; i++)
 				{
@@ -657,6 +659,7 @@ public class UILoadingModule : BaseUI
 								Directory.CreateDirectory(dir);
 								string temUrl = GameContext.baseAssetURL + platformPath + fileName;
 								LogUtil.debug("~~~~~~~~~~main_33:文件下载路径：" + temUrl);
+								www.Dispose();
 								www = new WWW(temUrl);
 								yield return www;
 								if (www.error != null)
@@ -688,6 +691,7 @@ public class UILoadingModule : BaseUI
 							{
 								File.Delete(localFile);
 								string temUrl = GameContext.baseAssetURL + platformPath + fileName;
+								www.Dispose();
 								www = new WWW(temUrl);
 								LogUtil.debug("~~~~~~~~~~main_34:文件存在下载路径：" + temUrl);
 								yield return www;
@@ -792,10 +796,12 @@ public class UILoadingModule : BaseUI
 	/// <param name="filePath">File path.</param>
 	private static string getFileMd5(string filePath)
 	{     
-		FileStream fs = new FileStream(filePath, FileMode.Open);
-		MD5 md5 = new MD5CryptoServiceProvider();
-		byte[] data = md5.ComputeHash(fs);
-		fs.Close();     
+		byte[] data;
+		using (FileStream fs = new FileStream(filePath, FileMode.Open))
+		using (MD5 md5 = new MD5CryptoServiceProvider())
+		{
+			data = md5.ComputeHash(fs);
+		}
 		StringBuilder sb = new StringBuilder();
 		for (int i = 0; i < data.Length; i++)
 		{
@@ -874,7 +880,8 @@ public class UILoadingModule : BaseUI
 	{
 		Debug.Log("-----------------------DownloadRep");
 		StopCoroutine("CheckUpdateHotData");
-		StartCoroutine("CheckUpdateHotData");
+		StopCoroutine("CheckUpdateHotData2");
+		StartCoroutine(hotUpdateType ? "CheckUpdateHotData2" : "CheckUpdateHotData");
 	}
 	public IEnumerator queding()
 	{
