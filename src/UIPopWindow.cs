@@ -68,22 +68,24 @@ public class UIPopWindow : BaseUI
 
     private void OnCanCelBtn2(GameObject _listener, object _args, params object[] _params)
     {
-        if (Action3 != null)
-        {
-            Action3();
-        }
+        System.Action callBack = Action3;
         hide();
         Action3 = null;
+        if (callBack != null)
+        {
+            callBack();
+        }
     }
 
     private void OnConfirmBtn2(GameObject _listener, object _args, params object[] _params)
     {
-        if (Action2 != null)
-        {
-            Action2();
-        }
+        System.Action callBack = Action2;
         hide();
         Action2 = null;
+        if (callBack != null)
+        {
+            callBack();
+        }
     }
 
     public void SetContent2(string content, System.Action QueDingCallBack = null, System.Action QuXiaoCallBack = null)
@@ -97,14 +99,15 @@ public class UIPopWindow : BaseUI
 
     private void OnConfirmBtn1(GameObject _listener, object _args, params object[] _params)
     {
-        if (Action1 != null)
-        {
-            UnityEngine.Debug.Log("执行--------------");
-            Action1();
-            UnityEngine.Debug.Log("执行--------------");
-        }
+        System.Action callBack = Action1;
         hide();
         Action1 = null;
+        if (callBack != null)
+        {
+            UnityEngine.Debug.Log("执行--------------");
+            callBack();
+            UnityEngine.Debug.Log("执行--------------");
+        }
     }
 
     public void SetContent1(string content, System.Action CallBack = null)

@@ -89,6 +89,14 @@ namespace Game.Tests
             Assert.Equal(1, cancel);
             Assert.Equal(1, ok);
             Assert.False(pop.activeSelf);
+            GameController.popwin.ShowProgram1("three", () => GameController.popwin.ShowProgram1("four", () => ok++));
+            TestEngine.Frames(2);
+            Click(pop, "ConfirmBtn1");   // its callback opens the next popup, which stays
+            TestEngine.Frames(2);
+            Assert.True(pop.activeSelf);
+            Assert.Equal("four", DisplayUtil.GetChildComponent<Text>(pop, "Content1").text);
+            Click(pop, "ConfirmBtn1");
+            Assert.Equal(2, ok);
         }
 
         [Fact]
