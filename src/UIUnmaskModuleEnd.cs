@@ -6,6 +6,7 @@ using UnityEngine;
 /// </summary>
 public class UIUnmaskModuleEnd : StateMachineBehaviour
 {
+    private bool _addedCanvas;
     // OnStateEnter is called when a transition starts and the state machine starts to evaluate this state
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex, UnityEngine.Animations.AnimatorControllerPlayable controller)
     {
@@ -13,6 +14,7 @@ public class UIUnmaskModuleEnd : StateMachineBehaviour
         UnityEngine.UI.GraphicRaycaster _graphicRaycaster = animator.gameObject.GetComponent<UnityEngine.UI.GraphicRaycaster>();
         // A raycaster is added only together with a new Canvas; an existing canvas keeps its own
         // setup.
+        _addedCanvas = _canvas == null;
         if (_canvas == null)
         {
             _canvas = animator.gameObject.AddComponent<Canvas>();
@@ -38,11 +40,12 @@ public class UIUnmaskModuleEnd : StateMachineBehaviour
 
         Canvas _canvas = animator.gameObject.GetComponent<Canvas>();
         UnityEngine.UI.GraphicRaycaster _graphicRaycaster = animator.gameObject.GetComponent<UnityEngine.UI.GraphicRaycaster>();
-        if (_canvas != null)
+        if (_canvas != null && _addedCanvas)
         {
             // GraphicRaycaster depends on Canvas, so it is queued for destruction first.
             Destroy(_graphicRaycaster);
             Destroy(_canvas);
+            _addedCanvas = false;
         }
     }
 }
