@@ -17,8 +17,8 @@ public class UnicodeUtil:Singleton<UnicodeUtil>
         var stringBuilder = new StringBuilder();
         for (var i = 0; i < bytes.Length; i += 2)
         {
-            // The high byte is printed first, so "A" (bytes 41 00) becomes "u0041".
-            stringBuilder.AppendFormat("u{0}{1}", bytes[i + 1].ToString("x").PadLeft(2, '0'),
+            // The high byte is printed first, so "A" (bytes 41 00) becomes "\u0041".
+            stringBuilder.AppendFormat("\\u{0}{1}", bytes[i + 1].ToString("x").PadLeft(2, '0'),
                 bytes[i].ToString("x").PadLeft(2, '0'));
         }
         return stringBuilder.ToString();
