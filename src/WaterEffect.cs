@@ -75,6 +75,11 @@ public class WaterEffect : PostEffectBase
         // seconds.
         float _curWaveDis = (Time.time - waveStartTime) * waveSpeed;
 
+        if (_Material == null)
+        {
+            Graphics.Blit(source, destination);
+            return;
+        }
         _Material.SetFloat("_distanceFactor", distanceFactor);
         _Material.SetFloat("_timeFactor", timeFactor);
         _Material.SetFloat("_totalFactor", totalFactor);
