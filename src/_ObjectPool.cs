@@ -139,6 +139,7 @@ public class _ObjectPool : MonoBehaviour, IClear, IContains, IDestroyPool, IGetO
             if (dicPool.TryGetValue(t.name, out pool))
             {
                 pool.RetrunObject(t);
+                return true;
             }
         }
         return false;
