@@ -111,6 +111,7 @@ public class biticong : MonoBehaviour, IBoss
 
     private void FixedUpdate()
     {
+#if UNITY_EDITOR
         if (Input.GetMouseButtonDown(2))
         {
             StartCoroutine(Attack());
@@ -119,6 +120,7 @@ public class biticong : MonoBehaviour, IBoss
         {
             StartCoroutine(Attack2());
         }
+#endif
     }
 
     private void Move()
