@@ -9,6 +9,7 @@ public class endPoint : Ground
     private SoundInfo info;
     private void Awake()
     {
+        base.Awake();
         spriteRenderer = DisplayUtil.GetChild(transform.parent.gameObject, "endPoint").GetComponent<SpriteRenderer>();
     }
 
