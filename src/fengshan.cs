@@ -16,17 +16,18 @@ public class fengshan : Ground
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        tirggerBall = collision.gameObject.GetComponent<ball>();
-        if (tirggerBall)
+        ball enteredBall = collision.gameObject.GetComponent<ball>();
+        if (enteredBall)
         {
+            tirggerBall = enteredBall;
             animator.enabled = true;
         }
     }
 
     private void OnTriggerExit2D(Collider2D collision)
     {
-        tirggerBall = collision.gameObject.GetComponent<ball>();
-        if (tirggerBall)
+        ball exitedBall = collision.gameObject.GetComponent<ball>();
+        if (exitedBall)
         {
             animator.enabled = false;
             tirggerBall = null;
