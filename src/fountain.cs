@@ -6,6 +6,7 @@ public class fountain : Ground
     private ball ball;
     private void Awake()
     {
+        base.Awake();
         jumpState = false;
     }
 
