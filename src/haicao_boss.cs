@@ -74,6 +74,7 @@ public class haicao_boss : MonoBehaviour,IBoss
 
     public void Update()
     {
+#if UNITY_EDITOR
         if (Input.GetMouseButtonDown(2))
         {
             StartCoroutine(Attack2());
@@ -83,6 +84,7 @@ public class haicao_boss : MonoBehaviour,IBoss
         {
             StartCoroutine(Attack());   
         }
+#endif
         if (main)
         {
             Move();   
@@ -255,15 +257,15 @@ public class haicao_boss : MonoBehaviour,IBoss
 }
 
 /// <summary>
-/// Picks one index from each band. The int Range excludes its max, so the bands are 0–5, 7–13 and
-/// 15–19, and 6 and 14 never come up.
+/// Picks one index from each band. The int Range excludes its max, so the bands are 1–5, 7–13 and
+/// 15–19, and 0, 6 and 14 never come up.
 /// </summary>
 public class Get3RanDom
 {
     public int[] get()
     {
         int[] result = new int[3];
-        result[0] = UnityEngine.Random.Range(0, 6);
+        result[0] = UnityEngine.Random.Range(1, 6);
         result[1] = UnityEngine.Random.Range(7, 14);
         result[2] = UnityEngine.Random.Range(15, 20);
         return result;
