@@ -36,14 +36,14 @@ public class printText : SingletonMono<printText>
     {
         StopAllCoroutines();
         printdata _printdata = getRandom();
-        StartCoroutine(showTexts(_printdata.audioName, _printdata.message));
+        StartCoroutine(showTexts(_printdata.message, _printdata.audioName));
     }
 
     public void showAllIMM()
     {
         StopAllCoroutines();
 
-        text.text = printdatas[index_R].audioName;
+        text.text = printdatas[index_R].message;
     }
 
     public void addPrintData(string audioName, string message)

@@ -43,7 +43,7 @@ namespace Game.Tests
             label.AddComponent<UnityEngine.UI.Text>();
             label.AddComponent<printText>();
             object[] r = lm.luaEnv.DoString(@"
-                CS.printText.Instance:addPrintData('Hello', 'voice') CS.printText.Instance:showAllIMM()
+                CS.printText.Instance:addPrintData('voice', 'Hello') CS.printText.Instance:showAllIMM()
                 local p = CS.PropManage() p.triggerCount = 3
                 local info = CS.ResourceInfo() info:addReference()
                 CS.EnhanceScrollView.chapterIndex = 2

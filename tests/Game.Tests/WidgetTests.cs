@@ -305,7 +305,7 @@ namespace Game.Tests
             XLua.LuaEnv lua = Lua("GameLoseModule = { EnableTip_text = function() tipShown = true end }");
             Text text = new GameObject("tip", typeof(RectTransform), typeof(Text)).GetComponent<Text>();
             printText print = text.gameObject.AddComponent<printText>();
-            print.addPrintData("Keep going", "");
+            print.addPrintData("", "Keep going");
             print.showAll();
             TestEngine.Seconds(0.35f);
             Assert.StartsWith("Keep", text.text);
