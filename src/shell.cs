@@ -40,7 +40,7 @@ public class shell : Ground
         parent.localScale = Vector3.one;
         if (goTween != null)
         {
-            backTween.Pause();
+            backTween?.Pause();
             goTween.Pause();
         }
         goTween = parent.DOLocalMoveX(parent.transform.localPosition.x + x, xTime).OnComplete(() =>
