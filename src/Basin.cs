@@ -9,6 +9,7 @@ public class Basin : Ground
     bool touched;
     private void Awake()
     {
+        base.Awake();
         qizi = DisplayUtil.GetChild(transform.parent.gameObject, "qizi", true);
         startPoint = DisplayUtil.GetChild(transform.parent.gameObject, "startPoint", true).transform;
         text = DisplayUtil.GetChild(qizi, "Text", true).GetComponent<Text>();

@@ -12,6 +12,7 @@ public class Oven : Ground
     public float checkTime= 3;
     void Awake()
     {
+        base.Awake();
         maoyanEffect = DisplayUtil.GetChild(transform.parent.gameObject, "PE_BombFuse2 (UnityEngine.GameObject)", true).transform;
         text_yaosi = DisplayUtil.GetChild(transform.parent.parent.gameObject, "text_yaosi", true);
         text_yaosi.gameObject.SetActive(false);

@@ -12,6 +12,7 @@ public class TV : Ground
 
     private void Awake()
     {
+        base.Awake();
         animator = mImg.gameObject.GetComponent<Animator>();
         // Starts closed.
         animator.SetBool("close", true);

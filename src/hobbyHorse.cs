@@ -13,6 +13,7 @@ public class hobbyHorse : Ground {
     /// Tilts the parent to sRot around z when the tile wakes.
     /// </summary>
     public void Awake() {
+        base.Awake();
         root = transform.parent;
         var dt = root.eulerAngles;
         dt.z = sRot;

@@ -21,6 +21,7 @@ public class huanCaiDeng : Ground {
     /// shows the default sprite.
     /// </summary>
     private void Awake() {
+        base.Awake();
         spriteRenderer = DisplayUtil.GetChild(
             transform.parent.gameObject, "huanCaiDeng", true).GetComponent<SpriteRenderer>();
         shutOff();

@@ -12,6 +12,7 @@ public class light : Ground {
     /// mImg must be assigned in the inspector, since Awake reads it.
     /// </summary>
     private void Awake() {
+        base.Awake();
         mImg.sprite = lStateSprite2;
     }
 

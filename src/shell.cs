@@ -13,6 +13,7 @@ public class shell : Ground
     Tweener backTween;
     private void Awake()
     {
+        base.Awake();
         parent = transform.parent;
         lastPos = transform.position;
     }

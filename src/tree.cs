@@ -49,6 +49,7 @@ public class tree : Ground, IBoss
 
     void Awake()
     {
+        base.Awake();
         main = Camera.main;
         SingletonMono<MapGeneration>.Instance.addBosses(this);
         rigidbody2 = GetComponent<Rigidbody2D>();

@@ -13,6 +13,7 @@ public class weinasi : Ground
     private bool isDynamic;
     private void Awake()
     {
+        base.Awake();
     }
 
     public override void DeviateImpact(Collision2D collision)

@@ -23,6 +23,7 @@ public class xionggui : Ground
 
     private void Awake()
     {
+        base.Awake();
         spriteRenderer = GetComponent<SpriteRenderer>();
     }
 

@@ -16,6 +16,7 @@ public class youyanji : Ground
 
     void Awake()
     {
+        base.Awake();
         
     }
 

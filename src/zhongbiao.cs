@@ -8,6 +8,7 @@ public class zhongbiao : Ground
 
     void Awake()
     {
+        base.Awake();
 
     }
 
