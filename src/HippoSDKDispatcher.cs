@@ -45,14 +45,14 @@ public class HippoSDKDispatcher : MonoBehaviour, ATSDKInitListener
   public void initSuccess()
   {
     HippoManager.Instance.canPlay = true;
-    Debug.LogError((object) "Developer Develop callback SDK initSuccess");
+    Debug.LogError("Developer Develop callback SDK initSuccess");
     this.loadVideo();
   }
 
   public void initFail(string msg)
   {
     HippoManager.Instance.canPlay = false;
-    Debug.LogError((object) ("Developer callback SDK initFail:" + msg));
+    Debug.LogError(("Developer callback SDK initFail:" + msg));
   }
 
   /// <summary>
@@ -64,41 +64,41 @@ public class HippoSDKDispatcher : MonoBehaviour, ATSDKInitListener
     Dictionary<string, object> settings = new Dictionary<string, object>();
     Dictionary<string, object> setting2 = new Dictionary<string, object>();
     // Appending string.Empty adds nothing, so the key is just "2".
-    settings.Add(2.ToString() + (object) string.Empty, (object) Json.Serialize((object) setting2));
+    settings.Add(2.ToString() + string.Empty, Json.Serialize(setting2));
     Dictionary<string, object> setting6 = new Dictionary<string, object>();
-    settings.Add(6.ToString() + (object) string.Empty, (object) Json.Serialize((object) setting6));
+    settings.Add(6.ToString() + string.Empty, Json.Serialize(setting6));
     Dictionary<string, object> setting5 = new Dictionary<string, object>();
-    settings.Add(5.ToString() + (object) string.Empty, (object) Json.Serialize((object) setting5));
+    settings.Add(5.ToString() + string.Empty, Json.Serialize(setting5));
     Dictionary<string, object> setting4 = new Dictionary<string, object>();
-    settings.Add(4.ToString() + (object) string.Empty, (object) Json.Serialize((object) setting4));
+    settings.Add(4.ToString() + string.Empty, Json.Serialize(setting4));
     Dictionary<string, object> setting3 = new Dictionary<string, object>();
-    settings.Add(3.ToString() + (object) string.Empty, (object) Json.Serialize((object) setting3));
+    settings.Add(3.ToString() + string.Empty, Json.Serialize(setting3));
     Dictionary<string, object> setting7 = new Dictionary<string, object>();
-    settings.Add(7.ToString() + (object) string.Empty, (object) Json.Serialize((object) setting7));
+    settings.Add(7.ToString() + string.Empty, Json.Serialize(setting7));
     Dictionary<string, object> setting9 = new Dictionary<string, object>();
-    settings.Add(9.ToString() + (object) string.Empty, (object) Json.Serialize((object) setting9));
+    settings.Add(9.ToString() + string.Empty, Json.Serialize(setting9));
     Dictionary<string, object> setting10 = new Dictionary<string, object>();
-    settings.Add(10.ToString() + (object) string.Empty, (object) Json.Serialize((object) setting10));
+    settings.Add(10.ToString() + string.Empty, Json.Serialize(setting10));
     Dictionary<string, object> setting11 = new Dictionary<string, object>();
-    settings.Add(11.ToString() + (object) string.Empty, (object) Json.Serialize((object) setting11));
+    settings.Add(11.ToString() + string.Empty, Json.Serialize(setting11));
     Dictionary<string, object> setting12 = new Dictionary<string, object>();
-    settings.Add(12.ToString() + (object) string.Empty, (object) Json.Serialize((object) setting12));
+    settings.Add(12.ToString() + string.Empty, Json.Serialize(setting12));
     Dictionary<string, object> setting13 = new Dictionary<string, object>();
-    setting13.Add("orientation", (object) 1);
-    setting13.Add("isSoundEnable", (object) true);
-    setting13.Add("isBackButtonImmediatelyEnable", (object) false);
-    settings.Add(13.ToString() + (object) string.Empty, (object) Json.Serialize((object) setting13));
+    setting13.Add("orientation", 1);
+    setting13.Add("isSoundEnable", true);
+    setting13.Add("isBackButtonImmediatelyEnable", false);
+    settings.Add(13.ToString() + string.Empty, Json.Serialize(setting13));
     Dictionary<string, object> setting14 = new Dictionary<string, object>();
-    setting14.Add("enableConfirmationDialog", (object) false);
-    setting14.Add("enableResultsDialog", (object) false);
-    settings.Add(14.ToString() + (object) string.Empty, (object) Json.Serialize((object) setting14));
+    setting14.Add("enableConfirmationDialog", false);
+    setting14.Add("enableResultsDialog", false);
+    settings.Add(14.ToString() + string.Empty, Json.Serialize(setting14));
     Dictionary<string, object> setting15 = new Dictionary<string, object>();
-    setting15.Add("requirePermission", (object) true);
-    setting15.Add("orientation", (object) 1);
-    setting15.Add("supportDeepLink", (object) true);
-    setting15.Add("rewardName", (object) "金币");
-    setting15.Add("rewardCount", (object) 1);
-    settings.Add(15.ToString() + (object) string.Empty, (object) Json.Serialize((object) setting15));
+    setting15.Add("requirePermission", true);
+    setting15.Add("orientation", 1);
+    setting15.Add("supportDeepLink", true);
+    setting15.Add("rewardName", "金币");
+    setting15.Add("rewardCount", 1);
+    settings.Add(15.ToString() + string.Empty, Json.Serialize(setting15));
     return settings;
   }
 
@@ -149,7 +149,7 @@ public class HippoSDKDispatcher : MonoBehaviour, ATSDKInitListener
   public void iSetMPlayVideo()
   {
     HippoSDKDispatcher.Instance.loadVideo();
-    HippoSDKDispatcher.Instance.mPlayVideo = (IPlayAD) null;
+    HippoSDKDispatcher.Instance.mPlayVideo = null;
   }
 
   /// <summary>
@@ -158,7 +158,7 @@ public class HippoSDKDispatcher : MonoBehaviour, ATSDKInitListener
   /// </summary>
   public bool PlayVideo(IPlayAD playVideo)
   {
-    Debug.LogError((object) "PlayVideo");
+    Debug.LogError("PlayVideo");
     bool flag = false;
     if (this.mPlayVideo == null)
     {
@@ -189,18 +189,18 @@ public class HippoSDKDispatcher : MonoBehaviour, ATSDKInitListener
     if (this.callbackListener == null)
     {
       this.callbackListener = new HippoSDKDispatcher.ATCallbackListener();
-      Debug.Log((object) ("Developer init video....unitid:" + this.mPlacementId_rewardvideo_all));
-      ATRewardedVideo.Instance.setListener((ATRewardedVideoListener) this.callbackListener);
+      Debug.Log(("Developer init video....unitid:" + this.mPlacementId_rewardvideo_all));
+      ATRewardedVideo.Instance.setListener(this.callbackListener);
       ATRewardedVideo.Instance.addsetting(this.mPlacementId_rewardvideo_all, this.addsetting());
     }
-    this.callbackListener._onReward = (string) null;
-    this.callbackListener._onRewardedVideoAdLoaded = (string) null;
-    this.callbackListener._onRewardedVideoAdLoadFail = (string) null;
-    this.callbackListener._onRewardedVideoAdPlayClicked = (string) null;
-    this.callbackListener._onRewardedVideoAdPlayClosed = (string) null;
-    this.callbackListener._onRewardedVideoAdPlayEnd = (string) null;
-    this.callbackListener._onRewardedVideoAdPlayFail = (string) null;
-    this.callbackListener._onRewardedVideoAdPlayStart = (string) null;
+    this.callbackListener._onReward = null;
+    this.callbackListener._onRewardedVideoAdLoaded = null;
+    this.callbackListener._onRewardedVideoAdLoadFail = null;
+    this.callbackListener._onRewardedVideoAdPlayClicked = null;
+    this.callbackListener._onRewardedVideoAdPlayClosed = null;
+    this.callbackListener._onRewardedVideoAdPlayEnd = null;
+    this.callbackListener._onRewardedVideoAdPlayFail = null;
+    this.callbackListener._onRewardedVideoAdPlayStart = null;
     Dictionary<string, string> customData = new Dictionary<string, string>();
     customData.Add("placement_custom_key", "placement_custom");
     ATSDKAPI.setCustomDataForPlacementID(customData, this.mPlacementId_rewardvideo_all);
@@ -208,13 +208,13 @@ public class HippoSDKDispatcher : MonoBehaviour, ATSDKInitListener
     jsonmap.Add("age", "22");
     jsonmap.Add("sex", "lady");
     jsonmap.Add("rv", "1");
-    yield return (object) new WaitForSeconds(0.1f);
+    yield return new WaitForSeconds(0.1f);
     ATRewardedVideo.Instance.loadVideoAd(this.mPlacementId_rewardvideo_all, jsonmap);
   }
 
   private void showVideo()
   {
-    Debug.Log((object) "Developer show video....");
+    Debug.Log("Developer show video....");
     Dictionary<string, string> extra = new Dictionary<string, string>();
     extra.Add("Scenario", this.showingScenario);
     ATRewardedVideo.Instance.showAd(this.mPlacementId_rewardvideo_all, extra);
@@ -223,13 +223,13 @@ public class HippoSDKDispatcher : MonoBehaviour, ATSDKInitListener
   private bool isReady()
   {
     bool flag = ATRewardedVideo.Instance.hasAdReady(this.mPlacementId_rewardvideo_all);
-    Debug.Log((object) ("Developer isReady video...." + flag.ToString()));
+    Debug.Log(("Developer isReady video...." + flag.ToString()));
     return flag;
   }
 
   private void cleanad()
   {
-    Debug.Log((object) "Developer cleanad ....");
+    Debug.Log("Developer cleanad ....");
     ATRewardedVideo.Instance.cleanAd(this.mPlacementId_rewardvideo_all);
   }
 
@@ -265,32 +265,32 @@ public class HippoSDKDispatcher : MonoBehaviour, ATSDKInitListener
 
     public void onRewardedVideoAdLoaded(string unitId)
     {
-      Debug.Log((object) "hhhhhh onRewardedVideoAdLoaded------");
+      Debug.Log("hhhhhh onRewardedVideoAdLoaded------");
       this._onRewardedVideoAdLoaded = true.ToString();
     }
 
     public void onRewardedVideoAdLoadFail(string unitId, string code, string message)
     {
-      Debug.LogError((object) ("hhhhhh onRewardedVideoAdLoadFail------:code" + code + "--message:" + message));
+      Debug.LogError(("hhhhhh onRewardedVideoAdLoadFail------:code" + code + "--message:" + message));
       this._onRewardedVideoAdLoadFail = true.ToString();
     }
 
     public void onRewardedVideoAdPlayStart(string unitId, ATCallbackInfo callbackInfo)
     {
       this._onRewardedVideoAdPlayStart = true.ToString();
-      Debug.Log((object) ("hhhhhh onRewardedVideoAdPlayStart------->" + Json.Serialize((object) callbackInfo.toDictionary())));
+      Debug.Log(("hhhhhh onRewardedVideoAdPlayStart------->" + Json.Serialize(callbackInfo.toDictionary())));
     }
 
     public void onRewardedVideoAdPlayEnd(string unitId, ATCallbackInfo callbackInfo)
     {
       this._onRewardedVideoAdPlayEnd = true.ToString();
-      Debug.LogError((object) ("hhhhhh onRewardedVideoAdPlayEnd------->" + Json.Serialize((object) callbackInfo.toDictionary())));
+      Debug.LogError(("hhhhhh onRewardedVideoAdPlayEnd------->" + Json.Serialize(callbackInfo.toDictionary())));
     }
 
     public void onRewardedVideoAdPlayFail(string unitId, string code, string message)
     {
       this._onRewardedVideoAdPlayFail = true.ToString();
-      Debug.LogError((object) ("hhhhhh onRewardedVideoAdPlayFail------code:" + code + "---message:" + message));
+      Debug.LogError(("hhhhhh onRewardedVideoAdPlayFail------code:" + code + "---message:" + message));
     }
 
     public void onRewardedVideoAdPlayClosed(
@@ -298,20 +298,20 @@ public class HippoSDKDispatcher : MonoBehaviour, ATSDKInitListener
       bool isReward,
       ATCallbackInfo callbackInfo)
     {
-      Debug.LogError((object) ("hhhhhh onRewardedVideoAdPlayClosed------isReward:" + (object) isReward + "->" + Json.Serialize((object) callbackInfo.toDictionary())));
+      Debug.LogError(("hhhhhh onRewardedVideoAdPlayClosed------isReward:" + isReward + "->" + Json.Serialize(callbackInfo.toDictionary())));
       this._onRewardedVideoAdPlayClosed = true.ToString();
     }
 
     public void onRewardedVideoAdPlayClicked(string unitId, ATCallbackInfo callbackInfo)
     {
       this._onRewardedVideoAdPlayClicked = true.ToString();
-      Debug.Log((object) ("hhhhhh onRewardVideoAdPlayClicked------->" + Json.Serialize((object) callbackInfo.toDictionary())));
+      Debug.Log(("hhhhhh onRewardVideoAdPlayClicked------->" + Json.Serialize(callbackInfo.toDictionary())));
     }
 
     public void onReward(string unitId, ATCallbackInfo callbackInfo)
     {
       this._onReward = true.ToString();
-      Debug.LogError((object) ("hhhhhh Developer onReward------->" + (HippoSDKDispatcher.Instance.mPlayVideo == null).ToString()));
+      Debug.LogError(("hhhhhh Developer onReward------->" + (HippoSDKDispatcher.Instance.mPlayVideo == null).ToString()));
     }
   }
 }
