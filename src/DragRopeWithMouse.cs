@@ -11,9 +11,9 @@ public class DragRopeWithMouse : MonoBehaviour
 
   private void Start()
   {
-    if (!(bool) (Object) this.rope)
+    if (!this.rope)
       this.rope = this.GetComponent<Rope>();
-    if (!(bool) (Object) this.rope)
+    if (!this.rope)
       return;
     this.firstSegment = this.rope.transform.GetChild(0);
     // Made kinematic so joint forces cannot pull the segment away from the cursor.
@@ -22,7 +22,7 @@ public class DragRopeWithMouse : MonoBehaviour
 
   private void Update()
   {
-    if (!(bool) (Object) this.rope)
+    if (!this.rope)
       return;
     this.firstSegment.GetComponent<Rigidbody2D>().MovePosition((Vector2) Camera.main.ScreenToWorldPoint(Input.mousePosition));
   }

@@ -34,7 +34,7 @@ public class GameUI : SingletonMono<GameUI>
 	{
 		gameResultCSPublicSubscribeSystem = SingletonMono<gameResult>.Instance.getPublicSubscribeSystem;
 		GameState_WinFun = gameResultCSPublicSubscribeSystem.Subscribe("GameState_Win", GameState_Win);
-		if ((bool)SingletonMono<Map>.Instance)
+		if (SingletonMono<Map>.Instance)
 		{
 			startPos = SingletonMono<Map>.Instance.startPos;
 			endPos = SingletonMono<Map>.Instance.endPos;
@@ -62,13 +62,13 @@ public class GameUI : SingletonMono<GameUI>
 
 	private void Update()
 	{
-		if (init && !startPos.Equals(endPos) && (bool)_ball)
+		if (init && !startPos.Equals(endPos) && _ball)
 		{
 			float num = endPos.x - startPos.x;
 			float num2 = endPos.x - _ball.transform.position.x;
 			float num3 = (num - num2) / num;
 			progressBar_image.fillAmount = num3;
-			if ((bool)SingletonMono<gameResult>.Instance)
+			if (SingletonMono<gameResult>.Instance)
 			{
 				SingletonMono<gameResult>.Instance.setSlider(Mathf.Floor(num3 * 100f));
 			}

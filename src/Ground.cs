@@ -26,7 +26,7 @@ public class Ground : MonoBehaviour, IFoothold
 	{
 		collider = GetComponent<Collider2D>();
 		Transform transform = base.transform.parent.Find("resetPos");
-		if ((bool)transform)
+		if (transform)
 		{
 			revive = transform.GetComponent<Revive>();
 		}
@@ -49,7 +49,7 @@ public class Ground : MonoBehaviour, IFoothold
 
 	public virtual void DeviateImpact(Collision2D collision)
 	{
-		if (collision != null && (bool)collision.gameObject && collision.gameObject.layer == LayerMask.NameToLayer("Player"))
+		if (collision != null && collision.gameObject && collision.gameObject.layer == LayerMask.NameToLayer("Player"))
 		{
 			ballOut();
 		}
@@ -62,17 +62,17 @@ public class Ground : MonoBehaviour, IFoothold
 	public virtual void OnCollisionEnter2D(Collision2D collision)
 	{
 		LandImpact(collision);
-		if (collision != null && (bool)collision.gameObject && collision.gameObject.layer == LayerMask.NameToLayer("Player"))
+		if (collision != null && collision.gameObject && collision.gameObject.layer == LayerMask.NameToLayer("Player"))
 		{
 			je = collision.gameObject.GetComponent<ball>();
-			if ((bool)je)
+			if (je)
 			{
 				je.CollisionEnter(collision, collider);
 				oldBallParent = je.transform.parent;
 				je.transform.SetParent(base.transform.parent);
 				try
 				{
-					if ((bool)revive && revive.isEnable)
+					if (revive && revive.isEnable)
 					{
 						reviveManagerCSPublicSubscribeSystem.Publish("addRevive", revive.transform.position);
 					}
@@ -89,10 +89,10 @@ public class Ground : MonoBehaviour, IFoothold
 	public virtual void OnCollisionExit2D(Collision2D collision)
 	{
 		DeviateImpact(collision);
-		if (collision != null && (bool)collision.gameObject && collision.gameObject.layer == LayerMask.NameToLayer("Player"))
+		if (collision != null && collision.gameObject && collision.gameObject.layer == LayerMask.NameToLayer("Player"))
 		{
 			je = collision.gameObject.GetComponent<ball>();
-			if ((bool)je)
+			if (je)
 			{
 				je.CollisionExit(collision, collider);
 				je.transform.SetParent(oldBallParent);
@@ -103,7 +103,7 @@ public class Ground : MonoBehaviour, IFoothold
 
 	public void ballOut()
 	{
-		if ((bool)je && canDestroy())
+		if (je && canDestroy())
 		{
 			je.transform.SetParent(SingletonMono<Map>.Instance.getBallParent());
 			je = null;
@@ -118,7 +118,7 @@ public class Ground : MonoBehaviour, IFoothold
 
 	public void ballOut2()
 	{
-		if ((bool)je)
+		if (je)
 		{
 			je.transform.SetParent(oldBallParent);
 			je.transform.localScale = localScale;
@@ -135,7 +135,7 @@ public class Ground : MonoBehaviour, IFoothold
 	{
 		foreach (Collider2D collider2D in collider2Ds)
 		{
-			if ((bool)collider2D)
+			if (collider2D)
 			{
 				collider2D.isTrigger = true;
 			}
@@ -146,7 +146,7 @@ public class Ground : MonoBehaviour, IFoothold
 	{
 		foreach (Collider2D collider2D in collider2Ds)
 		{
-			if ((bool)collider2D)
+			if (collider2D)
 			{
 				collider2D.isTrigger = false;
 			}

@@ -20,15 +20,15 @@ public class RopeSlefMovementControl : Ground
   /// <summary>
   /// Any non-zero target turns the axis on; a negative one only reverses the direction.
   /// </summary>
-  private bool canUpDwon => (double) Mathf.Abs(this.moveTargetY) > 0.0;
+  private bool canUpDwon => Mathf.Abs(this.moveTargetY) > 0.0;
 
-  private bool canLeftRight => (double) Mathf.Abs(this.moveTargetX) > 0.0;
+  private bool canLeftRight => Mathf.Abs(this.moveTargetX) > 0.0;
 
   private IEnumerator Start()
   {
     this.oldx = this.transform.localPosition.x;
     this.oldy = this.transform.localPosition.y;
-    if ((bool) (Object) this.endRigidbody)
+    if (this.endRigidbody)
       this.endRigidbody.bodyType = this.canLeftRight ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic;
     // Joints may swing ±25° while the platform moves sideways; otherwise they are locked at 0°.
     foreach (HingeJoint2D hingeJoint2D in this.hingeJoint2Ds)
@@ -40,7 +40,7 @@ public class RopeSlefMovementControl : Ground
     // The first X leg runs from oldx to oldx - moveTargetX, half the distance of later legs in the
     // same xTime. Example: oldx 0, target 2 gives 0→-2, then -2→2.
     this.go();
-    yield return (object) null;
+    yield return null;
     // The Y loop starts one frame after the X loop, going down first.
     this.down();
   }
@@ -77,7 +77,7 @@ public class RopeSlefMovementControl : Ground
   public string serialize()
   {
     // An unassigned endRigidbody is stored as an empty name.
-    return JsonUtility.ToJson((object) new ropeSelfMovementControlConfig(this.moveTargetX, this.moveTargetY, this.xTime, this.yTime, (bool) (Object) this.endRigidbody ? this.endRigidbody.name : string.Empty));
+    return JsonUtility.ToJson(new ropeSelfMovementControlConfig(this.moveTargetX, this.moveTargetY, this.xTime, this.yTime, this.endRigidbody ? this.endRigidbody.name : string.Empty));
   }
 
   public void DeSerialization(ropeSelfMovementControlConfig ropeSelfMovementControlConfig)
@@ -96,10 +96,10 @@ public class RopeSlefMovementControl : Ground
   {
     base.LandImpact(collision);
     // Only objects on the "Player" layer that carry a ball component get their combo jump reset.
-    if (collision == null || !(bool) (Object) collision.gameObject || collision.gameObject.layer != LayerMask.NameToLayer("Player"))
+    if (collision == null || !collision.gameObject || collision.gameObject.layer != LayerMask.NameToLayer("Player"))
       return;
     ball component = collision.gameObject.GetComponent<ball>();
-    if (!(bool) (Object) component)
+    if (!component)
       return;
     component.ResetComboJump();
   }

@@ -30,7 +30,7 @@ public class SpineTool : MonoBehaviour
 
   public void PlayAnim(string clip, bool loop)
   {
-    if (!(bool) (Object) this.skeletonAnimation)
+    if (!this.skeletonAnimation)
       return;
     // Handlers are removed before SetAnimation so they do not run when the previous clip is
     // replaced. Register events after PlayAnim, or they are cleared.

@@ -85,7 +85,7 @@ public class gameResult : SingletonMono<gameResult>
 
 	public void OnTargetCollisionEnter2D(Collision2D collision, Collider2D foothold)
 	{
-		if (foothold != null && (bool)foothold.gameObject)
+		if (foothold != null && foothold.gameObject)
 		{
 			switch (LayerMask.LayerToName(foothold.gameObject.layer))
 			{
@@ -122,10 +122,10 @@ public class gameResult : SingletonMono<gameResult>
 			break;
 		case EGameState.Playing:
 			GameState_Playing();
-			if ((bool)SingletonMono<Map>.Instance)
+			if (SingletonMono<Map>.Instance)
 			{
 				GameObject child = DisplayUtil.GetChild(SingletonMono<Map>.Instance.gameObject, "yujing", true);
-				if ((bool)child)
+				if (child)
 				{
 					child.SetActive(value: true);
 				}

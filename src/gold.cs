@@ -9,7 +9,7 @@ public class gold : Ground
 			return;
 		}
 		base.je = collision.gameObject.GetComponent<ball>();
-		if ((bool)base.je)
+		if (base.je)
 		{
 			int num = PlayerPrefs.GetInt("getGoldKey", 0);
 			num++;

@@ -52,10 +52,10 @@ public class haicao_attack : Ground
 	public override void LandImpact(Collision2D collision)
 	{
 		base.LandImpact(collision);
-		if (!controller && collision != null && (bool)collision.gameObject && collision.gameObject.layer == LayerMask.NameToLayer("Player"))
+		if (!controller && collision != null && collision.gameObject && collision.gameObject.layer == LayerMask.NameToLayer("Player"))
 		{
 			ball = collision.gameObject.GetComponent<ball>();
-			if ((bool)ball)
+			if (ball)
 			{
 				ball.CanJump = false;
 				controller = true;

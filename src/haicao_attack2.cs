@@ -16,7 +16,7 @@ public class haicao_attack2 : Ground
 	public override void LandImpact(Collision2D collision)
 	{
 		base.LandImpact(collision);
-		if ((bool)collision.gameObject.GetComponent<ball>())
+		if (collision.gameObject.GetComponent<ball>())
 		{
 			GetComponent<Collider2D>().enabled = false;
 		}

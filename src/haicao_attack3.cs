@@ -7,7 +7,7 @@ public class haicao_attack3 : Ground
 	{
 		base.LandImpact(collision);
 		base.je = collision.gameObject.GetComponent<ball>();
-		if ((bool)base.je)
+		if (base.je)
 		{
 			GetComponent<Collider2D>().enabled = false;
 			base.je.StopSports();
