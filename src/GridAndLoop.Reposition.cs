@@ -6,7 +6,7 @@ using UnityEngine;
 public partial class GridAndLoop
 {
     /// <summary>
-    /// 刷新时的参照原点(与 Refresh 里的一致)
+    /// 刷新时的参照原点：移出视口的子物体停放的位置(Init 里的 VecNoAction)
     /// </summary>
     Vector3 Originpos = new Vector3(10000, 10000, 0f);
 

@@ -153,7 +153,6 @@ public partial class GridAndLoop : MonoBehaviour {
 	{
 		Init ();
 
-		Vector3 Originpos = new Vector3 (10000, 10000, 0f);
 		//在向上刷新时
 		while (target.position.y > vtop.y + cell_y)  
 		{
