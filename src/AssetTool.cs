@@ -33,11 +33,12 @@ public class AssetTool : FileStream
     }
     public override void Write(byte[] array, int offset, int count)
     {
-        // The caller's array is changed in place before writing.
-        for (int i = offset; i < offset + count; i++)
+        // A copy is changed, so the caller's array stays as it was.
+        byte[] buffer = new byte[count];
+        for (int i = 0; i < count; i++)
         {
-            array[i] ^= KEY;
+            buffer[i] = (byte)(array[offset + i] ^ KEY);
         }
-        base.Write(array, offset, count);
+        base.Write(buffer, 0, count);
     }
 }

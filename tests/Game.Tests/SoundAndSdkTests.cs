@@ -166,6 +166,12 @@ namespace Game.Tests
             byte[] coded = Hippo.RunTimeEncrypt.EncyptOrDesAssetBunlde((byte[])plain.Clone());
             Assert.NotEqual(plain, coded);
             Assert.Equal(plain, Hippo.RunTimeEncrypt.EncyptOrDesAssetBunlde(coded));
+            // AssetTool: the same buffer written twice reads back plain twice
+            string path = Path.Combine(EngineHost.DataFolder, "xor.bin");
+            using (var w = new AssetTool(path, FileMode.Create)) { w.Write(plain, 0, 4); w.Write(plain, 0, 4); }
+            byte[] back = new byte[8];
+            using (var r = new AssetTool(path, FileMode.Open)) r.Read(back, 0, 8);
+            Assert.Equal(new byte[] { 0, 1, 192, 255, 0, 1, 192, 255 }, back);
         }
 
         [Fact]
