@@ -554,7 +554,7 @@ public class LuaHelper
 	public static string GetTimeBySecond(Int64 second)
 	{
 		DateTime dtStart = new DateTime(1970, 1, 1, 0, 0, 0);
-		long lTime = dtStart.Ticks + (second * 10000L);
+		long lTime = dtStart.Ticks + (second * 10000000L);
 		DateTime toNow = new DateTime(lTime);
 		return toNow.AddHours(8).ToString("yyyy-MM-dd HH:mm");
 	}

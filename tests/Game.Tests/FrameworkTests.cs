@@ -143,6 +143,7 @@ namespace Game.Tests
             TestEngine.Frames(1);
             Assert.True(login == null);
             Assert.False(LuaHelper.GetUI("UILoginModule"));
+            Assert.Equal("2009-02-14 07:31", LuaHelper.GetTimeBySecond(1234567890));   // seconds, shown at UTC+8
         }
 
         // The start's own install and first scene; lan: the network is reachable (the hot update runs first).
