@@ -126,7 +126,8 @@ public class GameSocket
             return;
         }
 
-        // While true, ReConnect will not queue another Connect. Every exit path clears it.
+        // While true, ReConnect will not queue another Connect. Every early exit clears it, and a
+        // started attempt keeps it until its connect callback (or the connect timeout) clears it.
         isConnectWorking = true;
         TimeoutObject.Reset();
 
@@ -156,8 +157,6 @@ public class GameSocket
 
 
                 LogUtil.error("时间戳：请求Socket" + GetTimeStamp());
-
-                isConnectWorking = false;
 
             }
             catch (Exception)
@@ -196,10 +195,10 @@ public class GameSocket
                 LogUtil.info("===建立socket成功...");
                 isConnected = true;
                 
-              LogUtil.error("tcpClient.Connected....................................."+tcpClient.Connected);
-                workStream = tcpClient.GetStream();
+              LogUtil.error("tcpClient.Connected....................................."+tc.Connected);
+                workStream = tc.GetStream();
                 // The read loop starts before the success event is queued.
-                TcpRead(tcpClient);
+                TcpRead(tc);
 
                 Loom.QueueOnMainThread(() =>
                     {

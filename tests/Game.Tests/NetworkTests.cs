@@ -162,6 +162,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ReconnectWhileAConnectIsPendingStartsNoSecond()
+        {
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start(1);   // a busy server: its accept queue is full, so the next connect waits
+            int port = ((IPEndPoint)server.LocalEndpoint).Port;
+            using TcpClient a = new TcpClient("127.0.0.1", port), b = new TcpClient("127.0.0.1", port);
+            GameSocket.Instance.SetIPAdress("127.0.0.1", (ushort)port);
+            GameSocket.Instance.Connect();
+            TcpClient first = GameSocket.Instance.tcpClient;
+
+            GameSocket.Instance.ReConnect(1);
+            TestEngine.Frames(2);
+            Assert.Same(first, GameSocket.Instance.tcpClient);
+            server.Stop();
+        }
+
+        [Fact]
         public void PostCarriesTokenAndRoutesByStatus()
         {
             TcpListener server = Listen(out int port);
